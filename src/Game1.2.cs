@@ -16,7 +16,6 @@ namespace Callanix
     /// </summary>
     public partial class Game1 : Microsoft.Xna.Framework.Game
     {
-        GraphicsDeviceManager graphics;
         /// <summary>
         /// This is a single shared instance. Creating new Random objects in quick succession can
         /// seed them alike and repeat sequences.

@@ -14,56 +14,31 @@ namespace Callanix
     /// </summary>
     public partial class Game1 : Microsoft.Xna.Framework.Game
     {
-        int GoCount;
-        GameObject[] BoomSticks;
 
-        GameObject[] MGBullets;
-        GameObject[] SBullets;
         //bullet class
-        GameObject[] Bullets;
         // bool for Muzzle Bullet class
-        bool LightGun2;
         //EE class
-        GameObject[] Particles;
-        bool CameraShake;
 
         #region Zombie_properties
         //zombie graphics textures
 
-        Texture2D UndeadDieGunTexture;
 
         //zombie class
-        GameObject[] Zombies;
         #endregion
 
         #region Tower_properties
 
-        Texture2D TowerTexture;
-        Texture2D TowerDieTexture;
-        Texture2D TowerThrowerDieTexture;
 
-        GameObject[] Towers;
-        GameObject[] TowerThrowers;
-        GameObject[] TowerSoldiers;
 
-        GameObject[] Vomits;
-        bool ScrollLock;
         #endregion
 
 
         #region EverythingElse_properties
-        float MainScroll;
 
-        SoundEffect BoomStickExplodeSE;
-        SoundEffect ZombiePukeSE;
-        SoundEffect BarrelExplosionSE;
 
         // TOWER Properties
-        SoundEffectInstance QuakeLoop;
-        SoundEffectInstance TowerFlameThrowerSE;
 
         // Effects
-        Vector2 LightGun2Pos;
 
         #endregion
 

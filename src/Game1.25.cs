@@ -1036,7 +1036,7 @@ namespace Callanix
                 // Alpha 0 makes the text fully transparent here. The visible fade happens in state
                 // 12.
                 ScreenFadeAlpha = 0;
-                spriteBatch.Draw(AreaCompleteTexture, Vector2.Zero, new Color(255, 255, 255, ScreenFadeAlpha));
+                spriteBatch.Draw(AreaCompleteTexture, Vector2.Zero, new Color(255, 255, 255, (int)ScreenFadeAlpha));
             }
 
             if (Brain.EnemyState == 12) // Fade in AREA COMPLETE text
@@ -1073,9 +1073,9 @@ namespace Callanix
                 }
 
                 //Black screen with AREA Complete title drawn on it
-                spriteBatch.Draw(WhiteTexture, Vector2.Zero, null, new Color(255, 255, 255, ScreenFadeAlpha), 0, Vector2.Zero, new Vector2(2, 2), SpriteEffects.None, 0.5f);
-                spriteBatch.Draw(CurrentTip, Vector2.Zero, new Color(255, 255, 255, ScreenFadeAlpha));
-                spriteBatch.Draw(AreaCompleteTexture, Vector2.Zero, new Color(255, 255, 255, ScreenFadeAlpha));
+                spriteBatch.Draw(WhiteTexture, Vector2.Zero, null, new Color(255, 255, 255, (int)ScreenFadeAlpha), 0, Vector2.Zero, new Vector2(2, 2), SpriteEffects.None, 0.5f);
+                spriteBatch.Draw(CurrentTip, Vector2.Zero, new Color(255, 255, 255, (int)ScreenFadeAlpha));
+                spriteBatch.Draw(AreaCompleteTexture, Vector2.Zero, new Color(255, 255, 255, (int)ScreenFadeAlpha));
             }
         }
 

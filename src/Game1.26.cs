@@ -42,7 +42,7 @@ namespace Callanix
             {
                 // Wraiths keep their current alpha so a hit flash does not cancel a fade in or
                 // fade out. Only the RGB part goes back to white.
-                NewWraiths[WraithId].ColorTint = new Color(255, 255, 255, NewWraiths[WraithId].ColorTint.A);
+                NewWraiths[WraithId].ColorTint = new Color(255, 255, 255, (int)NewWraiths[WraithId].ColorTint.A);
             }
             for (int BastardId = 0; BastardId < Bastards.Length; BastardId++)
             {

@@ -7,29 +7,9 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 
 namespace Callanix {
-	public class Game1 : Game {
-		SpriteBatch spriteBatch;
-		Texture2D WhiteTexture;
-		byte WhiteFadeAlpha;
-		Texture2D BeginAreaTexture;
-		Texture2D AreaCompleteTexture;
-		int AreaTextYPosition;
-		Texture2D CallanixJumpTexture;
-		GameObject Callanix;
-		Texture2D CurrentTip;
+	public partial class Game1 : Game {
 		GameObject[] Portals = new GameObject[5];
 		GameObject[] BossCarWheels = new GameObject[6];
-		public int GameStatus;
-		int BeginLevel2Event;
-		int BossSplodeEvent;
-		int Level3Intro;
-		GameObject Truck;
-		float MainScroll;
-		Song Level3Music;
-		SoundEffect JimWTF1SE;
-		SoundEffectInstance TruckPurr;
-		SoundEffectInstance BossCarPurr;
-		int AreaTextXPosition;
 
 		/// <summary>
 		/// Runs once per frame inside an open sprite batch; BossSplodeEvent steps 1 to 8 through
@@ -129,8 +109,8 @@ namespace Callanix {
 				// past 255.
 				WhiteFadeAlpha += 5;
 				MediaPlayer.Stop();
-				spriteBatch.Draw( WhiteTexture, Vector2.Zero, null, new Color( 255, 255, 255, WhiteFadeAlpha ), 0f, Vector2.Zero, new Vector2( 2 ), SpriteEffects.None, 0.5f );
-				spriteBatch.Draw( CurrentTip, Vector2.Zero, new Color( 255, 255, 255, WhiteFadeAlpha ) );
+				spriteBatch.Draw( WhiteTexture, Vector2.Zero, null, new Color( 255, 255, 255, (int)WhiteFadeAlpha ), 0f, Vector2.Zero, new Vector2( 2 ), SpriteEffects.None, 0.5f );
+				spriteBatch.Draw( CurrentTip, Vector2.Zero, new Color( 255, 255, 255, (int)WhiteFadeAlpha ) );
 				spriteBatch.Draw( AreaCompleteTexture, Vector2.Zero, Color.White );
 				AreaTextXPosition = 0;
 				AreaTextYPosition = 720;
@@ -141,8 +121,8 @@ namespace Callanix {
 			}
 
 			if ( BossSplodeEvent == 6 ) {
-				spriteBatch.Draw( WhiteTexture, Vector2.Zero, null, new Color( 255, 255, 255, WhiteFadeAlpha ), 0f, Vector2.Zero, new Vector2( 2 ), SpriteEffects.None, 0.5f );
-				spriteBatch.Draw( CurrentTip, Vector2.Zero, new Color( 255, 255, 255, WhiteFadeAlpha ) );
+				spriteBatch.Draw( WhiteTexture, Vector2.Zero, null, new Color( 255, 255, 255, (int)WhiteFadeAlpha ), 0f, Vector2.Zero, new Vector2( 2 ), SpriteEffects.None, 0.5f );
+				spriteBatch.Draw( CurrentTip, Vector2.Zero, new Color( 255, 255, 255, (int)WhiteFadeAlpha ) );
 				spriteBatch.Draw( AreaCompleteTexture, new Vector2( AreaTextXPosition, 0 ), Color.White );
 				spriteBatch.Draw( BeginAreaTexture, new Vector2( 0, AreaTextYPosition ), Color.White );
 				AreaTextYPosition -= 9;
@@ -157,8 +137,8 @@ namespace Callanix {
 				}
 			}
 			if ( BossSplodeEvent == 7 ) {
-				spriteBatch.Draw( WhiteTexture, Vector2.Zero, null, new Color( 255, 255, 255, WhiteFadeAlpha ), 0f, Vector2.Zero, new Vector2( 2 ), SpriteEffects.None, 0.5f );
-				spriteBatch.Draw( CurrentTip, Vector2.Zero, new Color( 255, 255, 255, WhiteFadeAlpha ) );
+				spriteBatch.Draw( WhiteTexture, Vector2.Zero, null, new Color( 255, 255, 255, (int)WhiteFadeAlpha ), 0f, Vector2.Zero, new Vector2( 2 ), SpriteEffects.None, 0.5f );
+				spriteBatch.Draw( CurrentTip, Vector2.Zero, new Color( 255, 255, 255, (int)WhiteFadeAlpha ) );
 				spriteBatch.Draw( AreaCompleteTexture, new Vector2( AreaTextXPosition, 0 ), Color.White );
 				spriteBatch.Draw( BeginAreaTexture, new Vector2( 0, AreaTextYPosition ), Color.White );
 				// Stage 7 runs for a single frame: it starts the level three music and drops the

@@ -298,7 +298,7 @@ namespace Callanix
             Level4.GroundI = Content.Load<Texture2D>("Sprites\\ground4a");
             // GroundJ's path differs from the others only by letter case. Whether it hits the same
             // cache entry depends on how the content manager compares names.
-            Level4.GroundJ = Content.Load<Texture2D>("Sprites\\ground4A");
+            Level4.GroundJ = Content.Load<Texture2D>("Sprites\\ground4a");
             // The distant layer runs a, b, c, b, and the close, fore grass and fence rows use the
             // same three-way cycle pattern as Level 3.
             Level4.DistantA = Content.Load<Texture2D>("Sprites\\distant4a");

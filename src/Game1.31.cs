@@ -10,52 +10,53 @@ namespace Callanix
     {
         #region Various Non-Enemy Events
 
-        int GoCount;
 
-        Texture2D CallanixClimbTexture;
-        GameObject Callanix;
 
-        public int DifficultySetting;
 
-        Texture2D SkullRockTexture;
         GameObject[] SkullRocks = new GameObject[40];
 
-        Texture2D NewWraithIdleTexture;
         GameObject[] NewWraiths = new GameObject[10];
 
         GameObject[] NewBlobs = new GameObject[10];
 
-        Texture2D Soldier2Texture;
         GameObject[] Soldier2s = new GameObject[50];
 
         GameObject[] Shields = new GameObject[10];
 
-        Texture2D TowerThrowerTexture;
         GameObject[] Towers = new GameObject[20];
         GameObject[] TowerThrowers = new GameObject[20];
 
-        Texture2D TowerSoldierTexture;
         GameObject[] TowerSoldiers = new GameObject[20];
 
-        Texture2D TowerGroundTexture;
 
         GameObject[] Ogres = new GameObject[10];
 
+        /// <summary>
+        /// Public so it can be set from outside this class. Starts at 0, so whatever status 0
+        /// stands for is where the game begins.
+        /// </summary>
         public int GameStatus = 0;
 
         bool ScrollLock = false;
 
+        /// <summary>
+        /// Level 1 script stage, 0 to 16.
+        /// </summary>
         int Level1EventTracker = 0;
 
         double Level1EnemyTimer = 0.0f;
 
         int Level1EnemyCounter = 0;
 
+        /// <summary>
+        /// Starts at 0 like every int field.
+        /// </summary>
         int Level3Intro = 0;
+        /// <summary>
+        /// Starts at 0 like every int field.
+        /// </summary>
         int SkullBossEvent = 0;
 
-        SoundEffect ShieldGenSE;
-        SoundEffectInstance NewWraithSpawnSound;
 
         #endregion
 
@@ -64,17 +65,16 @@ namespace Callanix
         #region Start Game Value Declarations
 
 
-        GameObject Truck;
 
+        /// <summary>
+        /// Added to Soldier2s and Shields X each frame so they scroll with the level.
+        /// </summary>
         float MainScroll = 0.0f;
         float DistantScroll = 0.0f;
         float ForeScroll = 0.0f;
         float MidCloseScroll = 0.0f;
         float MidFarScroll = 0.0f;
 
-        Level Level1;
-        Level Level3;
-        Level Level4;
 
         #endregion
 

@@ -13,32 +13,15 @@ namespace Callanix
     /// </summary>
     public partial class Game1 : Microsoft.Xna.Framework.Game
     {
-		GameObject[] BoomSticks;
 
-        GameObject Callanix;
-        GameObject[] MGBullets;
-        GameObject[] SBullets;
-        GameObject[] Bullets;
 
-        GameObject[] BoomLightings;
 
-        GameObject[] Particles;
 
-		Texture2D WormCrawlTexture;
-		Texture2D WormDieTexture;
 
-		GameObject[] Worms;
-		Texture2D DebrisDust1Texture;
 
-		Texture2D WraithLightningTexture;
 
-        public int GameStatus; // 0 else; 1 in play; 2 truck arrived; 3 game over; 4 after stage clear;
 
-		GameObject Truck;
 
-        float MainScroll;
-		SoundEffect BoomStickExplodeSE;
-		SoundEffectInstance WraithLightningSound;
 		
 		public void UpdateBoomLighting(GameTime gameTime)
         {

@@ -309,7 +309,7 @@ namespace Callanix
                         particle.SpriteSheet = ParticleTexture;
                         particle.TotalFrames = 1;
                         // Casting to byte is lossless because the draw stays within 190 to 240.
-                        particle.ColorTint = new Color((byte)RandomBetween(190, 240), 0, 0, 255);
+                        particle.ColorTint = new Color((int)RandomBetween(190, 240), 0, 0, 255);
                         particle.AttackRate1 = 20;
                         particle.Scale = new Vector2(1, 1);
                         // Each axis speed is 1.0 to 3.0. The two sign flips below pick one of four

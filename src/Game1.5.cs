@@ -536,7 +536,7 @@ namespace Callanix
         {
             // A 2x scale on the black texture is used to cover the full screen; ScreenFadeAlpha
             // alone sets how dark it is.
-            spriteBatch.Draw(BlackTexture, Vector2.Zero, null, new Color(255, 255, 255, ScreenFadeAlpha), 0, Vector2.Zero, new Vector2(2, 2), SpriteEffects.None, 0.5f);
+            spriteBatch.Draw(BlackTexture, Vector2.Zero, null, new Color(255, 255, 255, (int)ScreenFadeAlpha), 0, Vector2.Zero, new Vector2(2, 2), SpriteEffects.None, 0.5f);
         }
 
         public void ScreenFadeOut(GameTime gameTime, int speed)

@@ -1364,7 +1364,7 @@ namespace Callanix
                 if (TitleAlpha < 248)
                 {
                     TitleAlpha += 2;
-                    spriteBatch.Draw(WhiteTexture, Vector2.Zero, null, new Color(255, 255, 255, TitleAlpha), 0, Vector2.Zero, new Vector2(2, 2), SpriteEffects.None, .5f);
+                    spriteBatch.Draw(WhiteTexture, Vector2.Zero, null, new Color(255, 255, 255, (int)TitleAlpha), 0, Vector2.Zero, new Vector2(2, 2), SpriteEffects.None, .5f);
                 }
                 if (TitleAlpha > 247)
                 {

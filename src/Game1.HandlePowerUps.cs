@@ -707,7 +707,7 @@ namespace Callanix
                 {
                     // The Shadow colour is reset because the slot may still hold its value from an
                     // earlier use.
-                    gameObject.Shadow = Microsoft.Xna.Framework.Graphics.Color.TransparentWhite;
+                    gameObject.Shadow = Microsoft.Xna.Framework.Color.TransparentWhite;
                     gameObject.Alive = true;
                     gameObject.EnemyState = Type;
                     gameObject.Position = Position;

@@ -1,4 +1,4 @@
-using Microsoft.Xna.Framework;
+﻿using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.GamerServices;
@@ -25,7 +25,6 @@ namespace Callanix
         GamePadState previousGamePadState;
 
         Texture2D GoTexture;
-        int GoCount;
         Texture2D WhiteTexture;
         /// <summary>
         /// A byte keeps the fade alpha within 0 to 255. Adding past 255 or subtracting below 0
@@ -80,6 +79,9 @@ namespace Callanix
         Texture2D LogoIntent;
         Texture2D LogoElteLio;
         Texture2D LogoAGame;
+        Texture2D LogoRedCloud;
+        Vector2 LogoRedCloudPos;
+        Color LogoRedcloudColor;
 
         /// <summary>
         /// Starts at 0 like every int field, so state 0 is the first state the logo animation is
@@ -313,7 +315,6 @@ namespace Callanix
         Texture2D SkullBombTexture;
         GameObject[] SkullBombs;
         Texture2D MonsterBallTexture;
-        GameObject[] SkullRocks;
         GameObject[] Worms;
         Texture2D RockPieceTexture;
 
@@ -399,7 +400,6 @@ namespace Callanix
         Texture2D NewWraithFire1Texture;
         Texture2D NewWraithFire2Texture;
         //ugh, argh, bahhh!
-        GameObject[] NewWraiths;
 
         Texture2D MortarTexture;
         Texture2D MortarDieTexture;
@@ -428,7 +428,6 @@ namespace Callanix
         Texture2D NewBlobSquirtTexture;
         Texture2D NewBlobFallTexture;
 
-        GameObject[] NewBlobs;
 
         Texture2D SoldierRunTexture;
         Texture2D SoldierFireTexture;
@@ -461,7 +460,6 @@ namespace Callanix
 
         GameObject[] BrainChunks;
 
-        GameObject[] Portals;
 
         Texture2D BatBodyTexture;
         Texture2D BatDieTexture;
@@ -489,7 +487,6 @@ namespace Callanix
         Texture2D BossCarWheelTexture;
         Texture2D ButchTexture;
 
-        GameObject[] BossCarWheels;
         GameObject Butch;
         GameObject BossCarInterior;
         GameObject BossCarBody;
@@ -509,21 +506,16 @@ namespace Callanix
         Texture2D Soldier2Texture;
         Texture2D Soldier2DieTexture;
         Texture2D Soldier2FireTexture;
-        GameObject[] Soldier2s;
 
         Texture2D ShieldTexture;
-        GameObject[] Shields;
 
         Texture2D TowerTexture;
         Texture2D TowerDieTexture;
         Texture2D TowerThrowerTexture;
         Texture2D TowerThrowerDieTexture;
-        GameObject[] Towers;
-        GameObject[] TowerThrowers;
 
         Texture2D TowerSoldierTexture;
 
-        GameObject[] TowerSoldiers;
 
         Texture2D TowerGroundTexture;
 
@@ -531,7 +523,6 @@ namespace Callanix
         Texture2D OgreRunTexture;
         Texture2D OgreDieTexture;
 
-        GameObject[] Ogres;
 
         Texture2D CloudGalCrawlTexture;
         Texture2D CloudGalBarfTexture;
@@ -655,11 +646,6 @@ namespace Callanix
         GameObject LeftArm; //doesnt work in the levelcreator
         
         /// <summary>
-        /// Public so it can be set from outside this class. Starts at 0, so whatever status 0
-        /// stands for is where the game begins.
-        /// </summary>
-        public int GameStatus;
-        /// <summary>
         /// Keeping the last status beside the current one lets a change of status be noticed once,
         /// on the update where the two differ.
         /// </summary>
@@ -676,25 +662,21 @@ namespace Callanix
         /// </summary>
         double ATimer; //for A key animation
 
-        bool ScrollLock;
         /// <summary>
         /// Starts false like every bool field.
         /// </summary>
         bool DoSecondPowerUp; //i take back the hate before about multiple powerups. it prevents crashing
 
+        /// <summary>
+        /// Reused by each wave-clear check; only meaningful right after it is recomputed.
+        /// </summary>
         bool AreEnemiesAlive; //laziness
 
         /// <summary>
-        /// Event tracker ints all start at 0, so stage 0 of each sequence is the one that runs
-        /// before anything has been set.
+        /// 0 before the boss trigger, 1 for one frame while the boss spawns, 2 after.
         /// </summary>
-        int Level1EventTracker; //for spawning animations
-        int Level1Progress;
         int Boss1Status;
-        double Level1EnemyTimer;
-        double Level1RandomEnemyTimer;
 
-        int Level1EnemyCounter;
 
         int BeginLevel2Event;
 
@@ -706,15 +688,7 @@ namespace Callanix
         /// </summary>
         int Boss2Status;
         int BossSplodeEvent;
-        /// <summary>
-        /// Starts at 0 like every int field.
-        /// </summary>
-        int Level3Intro;
         bool LightningDouble;
-        /// <summary>
-        /// Starts at 0 like every int field.
-        /// </summary>
-        int SkullBossEvent;
 
         int Level3EndEvent;
 
@@ -729,15 +703,6 @@ namespace Callanix
         GameObject Level3Lightning;
         Texture2D ShitTexture;
 
-        /// <summary>
-        /// Scroll layers are floats, so fractional movement per frame adds up instead of being lost
-        /// to rounding.
-        /// </summary>
-        float MainScroll;
-        float DistantScroll;
-        float ForeScroll;
-        float MidCloseScroll;
-        float MidFarScroll;
 
         /// <summary>
         /// Each level is held in its own field. Each starts null until it is built.
