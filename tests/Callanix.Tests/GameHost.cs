@@ -1,0 +1,208 @@
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Threading;
+using Microsoft.Xna.Framework;
+using Xunit;
+using Xunit.Abstractions;
+using Xunit.Sdk;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: TestCollectionOrderer("Callanix.Tests.PadPickFirstQuitLast", "Callanix.Tests")]
+
+namespace Callanix.Tests
+{
+    /// <summary>
+    /// The one running Game1 that every test shares (a second Game.Run in one process crashes
+    /// in Mesa), started as Program.Main starts it, on a thread of its own, and driven from a
+    /// GameComponent in its Components. The pad is an SDL virtual game controller.
+    /// </summary>
+    public static class GameHost
+    {
+        public const int A = 0, B = 1, X = 2, Y = 3, Back = 4, Start = 6, LB = 9, RB = 10,
+            Up = 11, Down = 12, Left = 13, Right = 14;
+        public const int LeftX = 0, LeftY = 1, RightX = 2, RightY = 3, LeftTrigger = 4, RightTrigger = 5;
+
+        const string Sdl = "libSDL2-2.0.so.0";
+        [DllImport(Sdl)] static extern int SDL_JoystickAttachVirtual(int type, int naxes, int nbuttons, int nhats);
+        [DllImport(Sdl)] static extern IntPtr SDL_JoystickOpen(int deviceIndex);
+        [DllImport(Sdl)] static extern int SDL_JoystickSetVirtualButton(IntPtr joystick, int button, byte value);
+        [DllImport(Sdl)] static extern int SDL_JoystickSetVirtualAxis(IntPtr joystick, int axis, short value);
+
+        static Game1 game;
+        static IntPtr pad;
+        static Exception crash;
+        public static volatile bool Stopped;
+        static readonly ConcurrentQueue<Action> work = new ConcurrentQueue<Action>();
+        public static long Frame;
+
+        /// <summary>The running game, started on first use; its content is loaded by then.</summary>
+        public static Game1 Game
+        {
+            get
+            {
+                if (game == null)
+                {
+                    var ready = new ManualResetEventSlim();
+                    var thread = new Thread(() =>
+                    {
+                        try
+                        {
+                            using (Game1 g = new Game1())
+                            {
+                                g.Components.Add(new Driver(g, ready));
+                                game = g;
+                                g.Run();
+                                Stopped = true;
+                            }
+                        }
+                        catch (Exception e) { crash = e; ready.Set(); }
+                    });
+                    thread.IsBackground = true;
+                    thread.Start();
+                    Assert.True(ready.Wait(TimeSpan.FromSeconds(60)), "the game did not start");
+                    Assert.Null(crash);
+                }
+                return game;
+            }
+        }
+
+        class Driver : GameComponent
+        {
+            readonly ManualResetEventSlim ready;
+            public Driver(Game g, ManualResetEventSlim ready) : base(g) { this.ready = ready; }
+            public override void Update(GameTime gameTime)
+            {
+                Frame++;
+                ready.Set();
+                while (work.TryDequeue(out Action a))
+                    a();
+            }
+        }
+
+        /// <summary>Runs f on the game thread between two updates and returns its result.</summary>
+        public static T On<T>(Func<T> f)
+        {
+            var g = Game;
+            T result = default;
+            Exception error = null;
+            var done = new ManualResetEventSlim();
+            work.Enqueue(() =>
+            {
+                try { result = f(); }
+                catch (Exception e) { error = e; }
+                done.Set();
+            });
+            while (!done.Wait(100))
+                Assert.True(crash == null && !Stopped, "the game stopped: " + crash);
+            if (error != null)
+                throw new TargetInvocationException(error);
+            return result;
+        }
+
+        public static void On(Action a) => On(() => { a(); return 0; });
+
+        /// <summary>Waits for n more updates of the game.</summary>
+        public static void Frames(int n)
+        {
+            long end = On(() => Frame) + n;
+            while (On(() => Frame) < end)
+                Thread.Sleep(5);
+        }
+
+        /// <summary>Checks cond once an update until it holds; false after maxFrames.</summary>
+        public static bool WaitFor(Func<bool> cond, int maxFrames)
+        {
+            long end = On(() => Frame) + maxFrames;
+            while (On(() => Frame) < end)
+            {
+                if (On(cond))
+                    return true;
+                Thread.Sleep(5);
+            }
+            return On(cond);
+        }
+
+        /// <summary>A private field of Game1 (or of the object given).</summary>
+        public static T Get<T>(string name, object owner = null)
+        {
+            owner ??= Game;
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        public static void Set(string name, object value, object owner = null)
+        {
+            owner ??= Game;
+            owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(owner, value);
+        }
+
+        public static int Status => On(() => Game.GameStatus);
+
+        /// <summary>Game1.Callanix: the player, which also holds the title menu's state.</summary>
+        public static GameObject Player => Get<GameObject>("Callanix");
+
+        /// <summary>Plugs in the virtual pad once; MonoGame sees it as PlayerIndex.One.</summary>
+        public static void ConnectPad()
+        {
+            if (pad != IntPtr.Zero)
+                return;
+            On(() =>
+            {
+                int index = SDL_JoystickAttachVirtual(1, 6, 15, 0);
+                pad = SDL_JoystickOpen(index);
+            });
+            Assert.True(WaitFor(() => Microsoft.Xna.Framework.Input.GamePad.GetState(PlayerIndex.One).IsConnected, 120), "the virtual pad was not seen");
+        }
+
+        public static void Hold(int button, bool down) => On(() => SDL_JoystickSetVirtualButton(pad, button, (byte)(down ? 1 : 0)));
+
+        /// <summary>Presses a button for a few updates, then lets it go for a few.</summary>
+        public static void Press(int button, int frames = 4)
+        {
+            Hold(button, true);
+            Frames(frames);
+            Hold(button, false);
+            Frames(frames);
+        }
+
+        /// <summary>Axis values as SDL takes them: sticks -32768..32767, +Y down.</summary>
+        public static void Axis(int axis, short value) => On(() => SDL_JoystickSetVirtualAxis(pad, axis, value));
+
+        /// <summary>
+        /// Brings the game to the logo through its own ResetGame, with the pad picked.
+        /// </summary>
+        public static void ToLogo()
+        {
+            ConnectPad();
+            if (Status == 0)
+                Press(A);
+            On(() => Game.ResetGame(new GameTime()));
+        }
+
+        /// <summary>From anywhere, to the title's top menu (NewMenuState 5, eyeball on 196).</summary>
+        public static void ToMenu()
+        {
+            ToLogo();
+            Assert.True(WaitFor(() => Game.GameStatus == 1, 3000), "the logo did not reach the title");
+            Assert.True(WaitFor(() => Player.NewMenuState == 3, 3000), "the title did not reach its attract loop");
+            for (int i = 0; i < 10 && On(() => Player.NewMenuState) != 5; i++)
+            {
+                Press(Start);
+                WaitFor(() => Player.NewMenuState == 5, 200);
+            }
+            Assert.Equal(5, On(() => Player.NewMenuState));
+        }
+    }
+
+    /// <summary>The pad-pick tests run first, while no pad is plugged in; quitting ends the game, so last.</summary>
+    public class PadPickFirstQuitLast : ITestCollectionOrderer
+    {
+        public System.Collections.Generic.IEnumerable<ITestCollection> OrderTestCollections(System.Collections.Generic.IEnumerable<ITestCollection> testCollections)
+        {
+            return testCollections.OrderBy(c => c.DisplayName.Contains("PadPick") ? 0 : c.DisplayName.Contains("Quit") ? 2 : 1)
+                .ThenBy(c => c.DisplayName, StringComparer.Ordinal);
+        }
+    }
+}
