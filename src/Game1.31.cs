@@ -113,7 +113,7 @@ namespace Callanix
                     // Scrolling starts only when Callanix is past the screen's horizontal middle (641
                     // of 1280). Callanix is pushed back by the same 2.5 px the ground moves, so he
                     // stays near the centre while the world moves past him.
-                    if ((ScrollLock == false) && (Callanix.Position.X >= 641) && (Level1.GroundJPos.X > 1))
+                    if ((ScrollLock == false) && (Callanix.Position.X >= 641) && (Level4.GroundJPos.X > 1))
                     {
                         MainScroll = -2.5f;
 
