@@ -1,0 +1,65 @@
+using Xunit;
+using static Callanix.Tests.GameHost;
+
+namespace Callanix.Tests
+{
+    public class Level4Tests
+    {
+        static Level L4 => Get<Level>("Level4");
+        static GameObject Obj(string name) => Get<GameObject>(name);
+
+        [Fact]
+        public void AfterLevel3sHandOverWalkingScrollsLevel4AndTheFinalBossFoughtOnFootThenFromTheTruckStartsTheEnding()
+        {
+            ToLogo();
+            On(() => Game.RunDeveloperTestMode());
+            // As a full run arrives: level 1 scrolled to its end, and what DrawLevel3End sets.
+            On(() => { Get<Level>("Level1").GroundJPos.X = 1; Set("Level4BeginEvent", 1); });
+            try
+            {
+                // On foot (Truck.Ammo 0) the left stick walks him past the middle, and level 4 scrolls.
+                Axis(LeftX, 32767);
+                Assert.True(WaitFor(() => L4.GroundJPos.X < 11500, 600), "level 4 did not scroll");
+                Assert.Equal(0, On(() => Obj("Truck").Ammo));
+
+                // To its end: the scroll and the events as the walk leaves them.
+                On(() =>
+                {
+                    Set("Level1EventTracker", 10);
+                    Set("Level4BeginEvent", 18);
+                    Level l = L4;
+                    float d = 600 - l.GroundJPos.X;
+                    l.GroundAPos.X += d; l.GroundBPos.X += d; l.GroundCPos.X += d; l.GroundDPos.X += d; l.GroundEPos.X += d;
+                    l.GroundFPos.X += d; l.GroundGPos.X += d; l.GroundHPos.X += d; l.GroundIPos.X += d; l.GroundJPos.X += d;
+                });
+                Assert.True(WaitFor(() => Get<int>("Level4BossEvent") == 2, 600), "the boss did not start");
+                Axis(LeftX, 0);
+                Assert.True(On(() => Obj("FleshBall").Alive && Get<bool>("ScrollLock")));
+                On(() => Obj("FleshBall").Position.Y = 320);
+
+                // The head comes out of the ball; shooting it up with the right stick brings the truck.
+                Assert.True(WaitFor(() => Obj("Head").Alive && Obj("Head").EnemyState == 2, 600), "the head did not come");
+                Axis(RightY, -32768);
+                Assert.True(WaitFor(() => Obj("Truck").Ammo == 3, 2400), "he did not board the truck");
+                Assert.True(On(() => Obj("Head").EnemyState >= 10 && Obj("HeadMask").Alive), "the head did not lose its mask");
+
+                // Truck.Ammo 3: the left stick now drives the truck.
+                float truckX = On(() => Obj("Truck").Position.X);
+                Axis(LeftX, 32767);
+                Frames(20);
+                Axis(LeftX, 0);
+                Assert.True(On(() => Obj("Truck").Position.X) > truckX + 20, "the stick did not drive the truck");
+
+                // The head's last hit ends it, and its death starts the ending.
+                On(() => Obj("Head").Health = 1);
+                Assert.True(WaitFor(() => Game.GameStatus == 11, 1200), "the ending did not start");
+                Assert.Equal(301, On(() => Get<int>("Level1EventTracker")));
+            }
+            finally
+            {
+                Axis(LeftX, 0);
+                Axis(RightY, 0);
+            }
+        }
+    }
+}
