@@ -13,7 +13,7 @@ namespace Callanix.Tests
         {
             ToLogo();
             On(() => Game.RunDeveloperTestMode());
-            // As a full run arrives: level 1 scrolled to its end, and what DrawLevel3End sets.
+            // As a full run arrives: level 1 scrolled to its last tile (X 1 or less), and what DrawLevel3End sets.
             On(() => { Get<Level>("Level1").GroundJPos.X = 1; Set("Level4BeginEvent", 1); });
             try
             {
@@ -35,7 +35,7 @@ namespace Callanix.Tests
                 Assert.True(WaitFor(() => Get<int>("Level4BossEvent") == 2, 600), "the boss did not start");
                 Axis(LeftX, 0);
                 Assert.True(On(() => Obj("FleshBall").Alive && Get<bool>("ScrollLock")));
-                On(() => Obj("FleshBall").Position.Y = 320);
+                On(() => Obj("FleshBall").Position.Y = 320); // the ball near the end of its rise
 
                 // The head comes out of the ball; shooting it up with the right stick brings the truck.
                 Assert.True(WaitFor(() => Obj("Head").Alive && Obj("Head").EnemyState == 2, 600), "the head did not come");
