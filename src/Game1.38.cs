@@ -97,10 +97,13 @@ namespace Callanix
             CurrentlyJumping = false;
             PreviouslyJumping = false;
             // The shake timer and direction timer get fresh start values so a new boss fight never
-            // resumes a half-finished shake.
+            // resumes a half-finished shake, and the offsets go back to zero so a reset in the
+            // middle of a shake does not leave every later screen drawn shifted.
             CameraShakeTimer = 300;
             CameraDirectionTimer = 50;
             CameraShake = false;
+            CameraX = 0;
+            CameraY = 0;
             CameraVelocity = 2;
             OnPlatform = false;
             Level1PlatformsDrawn = false;

@@ -245,8 +245,9 @@ namespace Callanix
 					UpdateCallanix(gameTime);
 					
 					// Level platforms are generated once per level. The flag must be cleared
-					// before the level is played again.
-					if (!Level1PlatformsDrawn)
+					// before the level is played again, so it is not set once a game over in
+					// this frame has already reset the game.
+					if (!Level1PlatformsDrawn && GameStatus == 3)
 					{
 						Level1PlatformsDrawn = true;
 						GenerateLevelPlatforms();
