@@ -34,6 +34,7 @@ namespace Callanix.Tests
         static void WithWhiteLogoBackdrop(Action check)
         {
             Texture2D black = On(() => Get<Texture2D>("BlackTexture"));
+            float scale = On(() => Get<float>("ScreenScale"));
             Texture2D white = On(() =>
             {
                 var t = new Texture2D(Game.GraphicsDevice, 640, 360);
@@ -49,7 +50,7 @@ namespace Callanix.Tests
             }
             finally
             {
-                On(() => { Set("BlackTexture", black); Set("ScreenScale", 1f); white.Dispose(); });
+                On(() => { Set("BlackTexture", black); Set("ScreenScale", scale); white.Dispose(); });
             }
         }
 
@@ -128,8 +129,9 @@ namespace Callanix.Tests
             // A shake that was running when the level paused goes on in Draw on the pause screens.
             On(() => Game.GenerateParticleEffect(new Vector2(640, 360), 5200));
             Assert.True(WaitFor(PressAWhileShifted, 20), "no shake");
-            Assert.True(WaitFor(() => Game.GameStatus == 666, 5));
+            bool quit = WaitFor(() => Game.GameStatus == 666, 5);
             Hold(A, false);
+            Assert.True(quit, "A did not quit");
 
             WithWhiteLogoBackdrop(() =>
             {
