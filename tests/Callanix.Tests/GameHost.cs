@@ -52,6 +52,9 @@ namespace Callanix.Tests
                         {
                             using (Game1 g = new Game1())
                             {
+                                // Under Xvfb no window manager honours full screen and the window
+                                // would stay 800x480: the tests ask for a 1280x720 window instead.
+                                Get<Microsoft.Xna.Framework.GraphicsDeviceManager>("graphics", g).IsFullScreen = false;
                                 g.Components.Add(new Driver(g, ready));
                                 game = g;
                                 g.Run();
