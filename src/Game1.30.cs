@@ -693,9 +693,9 @@ namespace Callanix
             if ((double)this.Callanix.Position.X >= 1240.0)
                 this.Callanix.Position.X = 1239f;
             // Scrolling starts once the player passes the screen middle and runs until ground
-            // segment J, read from Level1, reaches x 1. The player is pushed back by the scroll
+            // segment J reaches x 1. The player is pushed back by the scroll
             // step, so they appear to stay put while the world moves.
-            if (!this.ScrollLock && (double)this.Callanix.Position.X >= 641.0 && (double)this.Level1.GroundJPos.X > 1.0)
+            if (!this.ScrollLock && (double)this.Callanix.Position.X >= 641.0 && (double)this.Level3.GroundJPos.X > 1.0)
             {
                 this.MainScroll = -2.5f;
                 if ((double)this.Callanix.Position.X > 640.0)
