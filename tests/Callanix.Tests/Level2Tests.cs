@@ -1,0 +1,74 @@
+using System;
+using System.Reflection;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Media;
+using Xunit;
+using static Callanix.Tests.GameHost;
+
+namespace Callanix.Tests
+{
+    public class Level2Tests
+    {
+        static void Put(string name, object value, object owner = null)
+        {
+            owner ??= GameHost.Game;
+            FieldInfo f = owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            f.SetValue(owner, Convert.ChangeType(value, f.FieldType));
+        }
+
+        static GameObject Obj(string name) => Get<GameObject>(name);
+
+        /// <summary>ResetGame, a game started from the menu, then what DrawLevel1End sets as the brain's Area Complete ends.</summary>
+        static void StartLevel2()
+        {
+            ToLogo();
+            On(() =>
+            {
+                Put("LogoStatus", 16);
+                Put("ContinuesLeft", 2);
+                Put("LivesLeft", 3);
+                Player.Alive = true;
+                GameHost.Game.GameStatus = 4;
+                Put("BeginLevel2Event", 1);
+                Put("ScreenFadeAlpha", 0);
+                Obj("Truck").AttackTimer1 = 5000;
+                Put("AreaTextXPosition", 0);
+                Put("AreaTextYPosition", 0);
+                MediaPlayer.Play(Get<Song>("Level2Music"));
+                MediaPlayer.IsRepeating = true;
+            });
+        }
+
+        [Fact]
+        public void TheTruckRollsInTheStickDrivesItTheBossCarFallsAndItsEndStartsLevel3()
+        {
+            StartLevel2();
+            Assert.True(WaitFor(() => Get<int>("BeginLevel2Event") == 2, 900), "the level 2 intro did not hand over control");
+            Assert.False(On(() => Get<bool>("ControlLocked")));
+            float ground = On(() => Get<Level>("Level2").GroundAPos.X);
+            Axis(LeftX, 32767);
+            Frames(20);
+            Axis(LeftX, 0);
+            var (truck, hero) = On(() => (Obj("Truck").Position, Player.Position));
+            Assert.True(truck.X > 100, "the stick did not drive the truck: " + truck);
+            Assert.Equal(new Vector2(truck.X + 132, 454), hero);
+            Assert.NotEqual(ground, On(() => Get<Level>("Level2").GroundAPos.X));
+
+            // The last wave's step sets this; the boss car then drives in from the left.
+            On(() => Put("Level2SpiderAttackEvent1", 4));
+            Assert.True(WaitFor(() => Obj("BossCarBody").EnemyState == 3, 1200), "the boss car did not arrive");
+            On(() => Obj("BossCarBody").Health = 3);
+            Axis(RightY, -32768);
+            Assert.True(WaitFor(() => Obj("BossCarBody").EnemyState == 4, 600), "shots up did not break the car body");
+            Axis(RightY, 0);
+            On(() => Obj("BossCarBubble").Health = 3);
+            Axis(RightX, 32767);
+            Assert.True(WaitFor(() => Obj("BossCarBody").EnemyState == 6, 600), "shots right did not break the bubble");
+            Axis(RightX, 0);
+
+            Assert.True(WaitFor(() => GameHost.Game.GameStatus == 5, 1800), "the end of level 2 did not start level 3");
+            Assert.Equal(1, On(() => Get<int>("Level3Intro")));
+            Assert.Equal(new Vector2(260, -300), On(() => Player.Position));
+        }
+    }
+}
