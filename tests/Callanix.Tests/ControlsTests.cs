@@ -1,7 +1,6 @@
 using System.Linq;
 using Xunit;
 using static Callanix.Tests.GameHost;
-using static Callanix.Tests.TitleMenuTests;
 
 namespace Callanix.Tests
 {
@@ -44,8 +43,16 @@ namespace Callanix.Tests
             PressUntil(A, () => Get<int>("LogoStatus") == 15, "A did not start the game");
             Assert.True(WaitFor(() => GameHost.Game.GameStatus == 3, 3000), "the game did not reach level 1");
 
-            Assert.Equal((false, false), Play(!kept));
-            Assert.Equal((true, true), Play(kept));
+            try
+            {
+                Assert.Equal((false, false), Play(!kept));
+                Assert.Equal((true, true), Play(kept));
+            }
+            finally
+            {
+                // The later tests play with the scheme the game starts with.
+                On(() => Player.isRetro = before);
+            }
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Callanix.Tests
         [Fact]
         public void DeathTakesALifeThenTheContinueScreenWaitsForStartAndWithNoContinueLeftTheGameIsOver()
         {
-            PauseTests.ToLevel1();
+            ToLevel1();
             int lives = On(() => Get<int>("LivesLeft"));
             int continues = On(() => Get<int>("ContinuesLeft"));
 

@@ -1,6 +1,5 @@
 using Xunit;
 using static Callanix.Tests.GameHost;
-using static Callanix.Tests.TitleMenuTests;
 
 namespace Callanix.Tests
 {

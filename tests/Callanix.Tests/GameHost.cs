@@ -138,8 +138,12 @@ namespace Callanix.Tests
         public static void Set(string name, object value, object owner = null)
         {
             owner ??= Game;
-            owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(owner, value);
+            FieldInfo f = owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            f.SetValue(owner, Convert.ChangeType(value, f.FieldType));
         }
+
+        /// <summary>A GameObject field of Game1.</summary>
+        public static GameObject Obj(string name) => Get<GameObject>(name);
 
         public static int Status => On(() => Game.GameStatus);
 
@@ -159,7 +163,10 @@ namespace Callanix.Tests
             Assert.True(WaitFor(() => Microsoft.Xna.Framework.Input.GamePad.GetState(PlayerIndex.One).IsConnected, 120), "the virtual pad was not seen");
         }
 
-        public static void Hold(int button, bool down) => On(() => SDL_JoystickSetVirtualButton(pad, button, (byte)(down ? 1 : 0)));
+        public static void Hold(int button, bool down) => On(() => SetButton(button, down));
+
+        /// <summary>Sets a button at once; only for code that already runs on the game thread.</summary>
+        public static bool SetButton(int button, bool down) => SDL_JoystickSetVirtualButton(pad, button, (byte)(down ? 1 : 0)) == 0;
 
         /// <summary>Presses a button for a few updates, then lets it go for a few.</summary>
         public static void Press(int button, int frames = 4)
@@ -168,6 +175,18 @@ namespace Callanix.Tests
             Frames(frames);
             Hold(button, false);
             Frames(frames);
+        }
+
+        /// <summary>
+        /// The title menu reads the pad in Draw, so a press whose first update is followed by
+        /// another update before a draw goes unseen, and the pause screens miss a press when the
+        /// shared ATimer has just wrapped: presses again until cond holds.
+        /// </summary>
+        public static void PressUntil(int button, Func<bool> cond, string what)
+        {
+            for (int i = 0; i < 10 && !On(cond); i++)
+                Press(button);
+            Assert.True(On(cond), what);
         }
 
         /// <summary>Axis values as SDL takes them: sticks -32768..32767, +Y down.</summary>
@@ -196,6 +215,19 @@ namespace Callanix.Tests
                 WaitFor(() => Player.NewMenuState == 5, 200);
             }
             Assert.Equal(5, On(() => Player.NewMenuState));
+        }
+
+        /// <summary>
+        /// The game's own way into level 1: the top menu, A on the difficulty item, A again
+        /// (white fade, GameStatus 2); the intro's fade is then ended as Level1Intro ends it.
+        /// </summary>
+        public static void ToLevel1()
+        {
+            ToMenu();
+            PressUntil(A, () => Get<int>("LogoStatus") >= 15, "A did not start the game");
+            Assert.True(WaitFor(() => Game.GameStatus == 2, 300), "the game did not start: " + On(() => $"LogoStatus {Get<int>("LogoStatus")}, sub-menu {Player.HasEnteredSubMenu}, menu {Player.NewMenuState}, eyeball {Player.EyeballPos}"));
+            On(() => Set("TitleAlpha", (byte)250));
+            Assert.True(WaitFor(() => Game.GameStatus == 3, 120), "level 1 did not start");
         }
     }
 

@@ -1,5 +1,3 @@
-using System;
-using System.Reflection;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Media;
 using Xunit;
@@ -9,14 +7,7 @@ namespace Callanix.Tests
 {
     public class Level2Tests
     {
-        static void Put(string name, object value, object owner = null)
-        {
-            owner ??= GameHost.Game;
-            FieldInfo f = owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            f.SetValue(owner, Convert.ChangeType(value, f.FieldType));
-        }
 
-        static GameObject Obj(string name) => Get<GameObject>(name);
 
         /// <summary>ResetGame, a game started from the menu, then what DrawLevel1End sets as the brain's Area Complete ends.</summary>
         static void StartLevel2()
@@ -24,16 +15,16 @@ namespace Callanix.Tests
             ToLogo();
             On(() =>
             {
-                Put("LogoStatus", 16);
-                Put("ContinuesLeft", 2);
-                Put("LivesLeft", 3);
+                Set("LogoStatus", 16);
+                Set("ContinuesLeft", 2);
+                Set("LivesLeft", 3);
                 Player.Alive = true;
                 GameHost.Game.GameStatus = 4;
-                Put("BeginLevel2Event", 1);
-                Put("ScreenFadeAlpha", 0);
+                Set("BeginLevel2Event", 1);
+                Set("ScreenFadeAlpha", 0);
                 Obj("Truck").AttackTimer1 = 5000;
-                Put("AreaTextXPosition", 0);
-                Put("AreaTextYPosition", 0);
+                Set("AreaTextXPosition", 0);
+                Set("AreaTextYPosition", 0);
                 MediaPlayer.Play(Get<Song>("Level2Music"));
                 MediaPlayer.IsRepeating = true;
             });
@@ -55,7 +46,7 @@ namespace Callanix.Tests
             Assert.NotEqual(ground, On(() => Get<Level>("Level2").GroundAPos.X));
 
             // The last wave's step sets this; the boss car then drives in from the left.
-            On(() => Put("Level2SpiderAttackEvent1", 4));
+            On(() => Set("Level2SpiderAttackEvent1", 4));
             Assert.True(WaitFor(() => Obj("BossCarBody").EnemyState == 3, 1200), "the boss car did not arrive");
             On(() => Obj("BossCarBody").Health = 3);
             Axis(RightY, -32768);

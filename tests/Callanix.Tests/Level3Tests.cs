@@ -1,5 +1,3 @@
-using System;
-using System.Reflection;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Media;
@@ -10,14 +8,7 @@ namespace Callanix.Tests
 {
     public class Level3Tests
     {
-        static void Put(string name, object value, object owner = null)
-        {
-            owner ??= GameHost.Game;
-            FieldInfo f = owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            f.SetValue(owner, Convert.ChangeType(value, f.FieldType));
-        }
 
-        static GameObject Obj(string name) => Get<GameObject>(name);
 
         /// <summary>
         /// ResetGame, a game started from the menu, level 1 scrolled to its end (its ground J stops
@@ -29,17 +20,17 @@ namespace Callanix.Tests
             ToLogo();
             On(() =>
             {
-                Put("LogoStatus", 16);
-                Put("ContinuesLeft", 2);
-                Put("LivesLeft", 3);
+                Set("LogoStatus", 16);
+                Set("ContinuesLeft", 2);
+                Set("LivesLeft", 3);
                 Player.Alive = true;
                 Get<Level>("Level1").GroundJPos.X = 0;
                 Player.StartingY = 454;
                 GameHost.Game.LockControl(false);
-                Put("Level3Intro", 1);
+                Set("Level3Intro", 1);
                 MediaPlayer.Play(Get<Song>("Level3Music"));
                 MediaPlayer.IsRepeating = true;
-                Put("BossSplodeEvent", 8);
+                Set("BossSplodeEvent", 8);
                 Player.AttackTimer1 = 6000;
                 Player.Position = new Vector2(260, -300);
                 Player.SpriteSheet = Get<Texture2D>("CallanixJumpTexture");
@@ -47,7 +38,7 @@ namespace Callanix.Tests
                 Obj("Truck").Origin = new Vector2(190, 258);
                 Obj("Truck").Position = new Vector2(350, -200);
                 GameHost.Game.GameStatus = 5;
-                Put("MainScroll", -10);
+                Set("MainScroll", -10);
             });
         }
 
@@ -62,8 +53,8 @@ namespace Callanix.Tests
             // just past the right edge, where only scrolling brings it to the hero.
             On(() =>
             {
-                Put("Level1EnemyCounter", 16);
-                Put("Level1EventTracker", 11);
+                Set("Level1EnemyCounter", 16);
+                Set("Level1EventTracker", 11);
                 Level l = Get<Level>("Level3");
                 float d = 1400 - l.GroundIPos.X;
                 l.GroundAPos.X += d; l.GroundBPos.X += d; l.GroundCPos.X += d; l.GroundDPos.X += d; l.GroundEPos.X += d;

@@ -6,7 +6,6 @@ namespace Callanix.Tests
     public class Level4Tests
     {
         static Level L4 => Get<Level>("Level4");
-        static GameObject Obj(string name) => Get<GameObject>(name);
 
         [Fact]
         public void AfterLevel3sHandOverWalkingScrollsLevel4AndTheFinalBossFoughtOnFootThenFromTheTruckStartsTheEnding()

@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework.Media;
 using Xunit;
 using static Callanix.Tests.GameHost;
-using static Callanix.Tests.TitleMenuTests;
 
 namespace Callanix.Tests
 {

@@ -2,7 +2,6 @@ using System.Diagnostics;
 using System.Threading;
 using Xunit;
 using static Callanix.Tests.GameHost;
-using static Callanix.Tests.TitleMenuTests;
 
 namespace Callanix.Tests
 {

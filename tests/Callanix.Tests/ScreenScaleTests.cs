@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using Microsoft.Xna.Framework.Graphics;
 using Xunit;
 using static Callanix.Tests.GameHost;
@@ -101,7 +100,6 @@ namespace Callanix.Tests
             });
         }
 
-        [DllImport("libSDL2-2.0.so.0")] static extern int SDL_JoystickSetVirtualButton(IntPtr joystick, int button, byte value);
 
         /// <summary>
         /// On the game thread: puts A down when the shake has the picture off now and after the
@@ -116,16 +114,15 @@ namespace Callanix.Tests
                 v = -v;
             if (x == 0 || x + v == 0 || Get<double>("CameraShakeTimer") < 50 || Get<double>("ATimer") < 60 || Get<double>("ATimer") > 650)
                 return false;
-            var pad = (IntPtr)typeof(GameHost).GetField("pad", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            return SDL_JoystickSetVirtualButton(pad, A, 1) == 0;
+            return SetButton(A, true);
         }
 
         [Fact]
         public void QuittingALevelMidShakeLeavesTheLogoUnshifted()
         {
-            PauseTests.ToLevel1();
-            PauseTests.PressFor(Start, 80);
-            PauseTests.PressFor(A, 81);
+            ToLevel1();
+            PressUntil(Start, () => Game.GameStatus == 80, "no status 80");
+            PressUntil(A, () => Game.GameStatus == 81, "no status 81");
             // A shake that was running when the level paused goes on in Draw on the pause screens.
             On(() => Game.GenerateParticleEffect(new Vector2(640, 360), 5200));
             Assert.True(WaitFor(PressAWhileShifted, 20), "no shake");

@@ -1,4 +1,3 @@
-using System;
 using Xunit;
 using static Callanix.Tests.GameHost;
 
@@ -6,19 +5,6 @@ namespace Callanix.Tests
 {
     public class TitleMenuTests
     {
-        /// <summary>
-        /// The title menu reads the pad in Draw, so a press whose first update is followed by
-        /// another update before a draw goes unseen: presses again until cond holds.
-        /// </summary>
-        internal static void PressUntil(int button, Func<bool> cond, string what)
-        {
-            for (int i = 0; i < 10 && !On(cond); i++)
-                Press(button);
-            Assert.True(On(cond), what);
-        }
-
-        internal static float Eyeball => On(() => Player.EyeballPos.Y);
-
         [Fact]
         public void TitleFadesInOnTimersStartOpensTheMenuUpDownMoveTheEyeballAndBLeavesIt()
         {
@@ -29,7 +15,7 @@ namespace Callanix.Tests
 
             PressUntil(Start, () => Player.NewMenuState == 4, "Start did not open the menu");
             Assert.True(WaitFor(() => Player.NewMenuState == 5, 1000), "the menu did not fade in");
-            Assert.Equal(196, Eyeball);
+            Assert.Equal(196, On(() => Player.EyeballPos.Y));
             foreach (int y in new[] { 326, 456, 578 })
                 PressUntil(Down, () => Player.EyeballPos.Y == y, "down did not reach " + y);
             foreach (int y in new[] { 456, 326, 196 })
