@@ -15,7 +15,7 @@ namespace Callanix.Tests
             if (retro) Hold(A, true); else Axis(LeftTrigger, 32767);
             Frames(3);
             bool jumped = On(() => Get<bool>("Jumping"));
-            if (retro) Hold(A, false); else Axis(LeftTrigger, 0);
+            if (retro) Hold(A, false); else Axis(LeftTrigger, short.MinValue);
             Assert.True(WaitFor(() => !Get<bool>("Jumping"), 300), "the player did not land");
             if (retro) Press(X); else { Axis(RightX, 32767); Frames(4); Axis(RightX, 0); Frames(4); }
             return (jumped, On(() => Get<GameObject[]>("Bullets").Count(b => b.Alive)) > shots);

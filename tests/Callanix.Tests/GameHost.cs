@@ -142,6 +142,13 @@ namespace Callanix.Tests
             f.SetValue(owner, Convert.ChangeType(value, f.FieldType));
         }
 
+        /// <summary>Moves a level's ground tiles by d, as its scroll would have.</summary>
+        public static void MoveGround(Level l, float d)
+        {
+            l.GroundAPos.X += d; l.GroundBPos.X += d; l.GroundCPos.X += d; l.GroundDPos.X += d; l.GroundEPos.X += d;
+            l.GroundFPos.X += d; l.GroundGPos.X += d; l.GroundHPos.X += d; l.GroundIPos.X += d; l.GroundJPos.X += d;
+        }
+
         /// <summary>A GameObject field of Game1.</summary>
         public static GameObject Obj(string name) => Get<GameObject>(name);
 
@@ -160,6 +167,7 @@ namespace Callanix.Tests
                 int index = SDL_JoystickAttachVirtual(1, 6, 15, 0);
                 pad = SDL_JoystickOpen(index);
             });
+            Release();
             Assert.True(WaitFor(() => Microsoft.Xna.Framework.Input.GamePad.GetState(PlayerIndex.One).IsConnected, 120), "the virtual pad was not seen");
         }
 
@@ -189,8 +197,20 @@ namespace Callanix.Tests
             Assert.True(On(cond), what);
         }
 
-        /// <summary>Axis values as SDL takes them: sticks -32768..32767, +Y down.</summary>
+        /// <summary>
+        /// Axis values as SDL takes them: sticks -32768..32767, +Y down; triggers rest at -32768
+        /// (0 reads as half pulled).
+        /// </summary>
         public static void Axis(int axis, short value) => On(() => SDL_JoystickSetVirtualAxis(pad, axis, value));
+
+        /// <summary>Lets go of every button, centres the sticks and rests the triggers.</summary>
+        public static void Release() => On(() =>
+        {
+            for (int button = A; button <= Right; button++)
+                SetButton(button, false);
+            for (int axis = LeftX; axis <= RightTrigger; axis++)
+                SDL_JoystickSetVirtualAxis(pad, axis, axis < LeftTrigger ? (short)0 : short.MinValue);
+        });
 
         /// <summary>
         /// Brings the game to the logo through its own ResetGame, with the pad picked.
@@ -198,6 +218,7 @@ namespace Callanix.Tests
         public static void ToLogo()
         {
             ConnectPad();
+            Release();
             if (Status == 0)
                 Press(A);
             On(() => Game.ResetGame(new GameTime()));

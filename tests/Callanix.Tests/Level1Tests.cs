@@ -13,25 +13,11 @@ namespace Callanix.Tests
 
         static int Live(string pool, int state = -1) => On(() => Count(pool, state));
 
-        /// <summary>
-        /// The title menu's own start: A enters the difficulty item, A again starts (white fade,
-        /// GameStatus 2, the intro, then 3). The menu reads the pad in Draw, so a press whose one
-        /// edge update got no draw is pressed again. isRetro is the scheme the menu's controls item
-        /// keeps. Triggers rest at SDL's -32768 (0 reads as half pulled).
-        /// </summary>
+        /// <summary>The title menu's own start, with the scheme that its controls item keeps.</summary>
         static void StartLevel1(bool retro)
         {
-            foreach (int axis in new[] { LeftX, LeftY, RightX, RightY })
-                Axis(axis, 0);
-            Axis(LeftTrigger, short.MinValue);
-            Axis(RightTrigger, short.MinValue);
-            ToMenu();
             On(() => Player.isRetro = retro);
-            for (int i = 0; i < 10 && !On(() => Player.HasEnteredSubMenu); i++)
-                Press(A);
-            for (int i = 0; i < 10 && On(() => Get<int>("LogoStatus")) < 15; i++)
-                Press(A);
-            Assert.True(WaitFor(() => GameHost.Game.GameStatus == 3, 2000), "level 1 did not start");
+            ToLevel1();
         }
 
         [Fact]

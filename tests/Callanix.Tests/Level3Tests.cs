@@ -56,9 +56,7 @@ namespace Callanix.Tests
                 Set("Level1EnemyCounter", 16);
                 Set("Level1EventTracker", 11);
                 Level l = Get<Level>("Level3");
-                float d = 1400 - l.GroundIPos.X;
-                l.GroundAPos.X += d; l.GroundBPos.X += d; l.GroundCPos.X += d; l.GroundDPos.X += d; l.GroundEPos.X += d;
-                l.GroundFPos.X += d; l.GroundGPos.X += d; l.GroundHPos.X += d; l.GroundIPos.X += d; l.GroundJPos.X += d;
+                MoveGround(l, 1400 - l.GroundIPos.X);
             });
             Axis(LeftX, 32767);
             Assert.True(WaitFor(() => Get<int>("SkullBossEvent") == 2, 900), "walking right did not scroll level 3 to the skull boss");

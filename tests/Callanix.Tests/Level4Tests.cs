@@ -27,9 +27,7 @@ namespace Callanix.Tests
                     Set("Level1EventTracker", 10);
                     Set("Level4BeginEvent", 18);
                     Level l = L4;
-                    float d = 600 - l.GroundJPos.X;
-                    l.GroundAPos.X += d; l.GroundBPos.X += d; l.GroundCPos.X += d; l.GroundDPos.X += d; l.GroundEPos.X += d;
-                    l.GroundFPos.X += d; l.GroundGPos.X += d; l.GroundHPos.X += d; l.GroundIPos.X += d; l.GroundJPos.X += d;
+                    MoveGround(l, 600 - l.GroundJPos.X);
                 });
                 Assert.True(WaitFor(() => Get<int>("Level4BossEvent") == 2, 600), "the boss did not start");
                 Axis(LeftX, 0);
