@@ -246,7 +246,7 @@ namespace Callanix.Tests
         {
             ToMenu();
             PressUntil(A, () => Get<int>("LogoStatus") >= 15, "A did not start the game");
-            Assert.True(WaitFor(() => Game.GameStatus == 2, 300), "the game did not start: " + On(() => $"LogoStatus {Get<int>("LogoStatus")}, sub-menu {Player.HasEnteredSubMenu}, menu {Player.NewMenuState}, eyeball {Player.EyeballPos}"));
+            Assert.True(WaitFor(() => Game.GameStatus == 2, 300), "the white fade did not reach the level intro");
             On(() => Set("TitleAlpha", (byte)250));
             Assert.True(WaitFor(() => Game.GameStatus == 3, 120), "level 1 did not start");
         }
