@@ -224,6 +224,19 @@ namespace Callanix.Tests
             On(() => Game.ResetGame(new GameTime()));
         }
 
+        /// <summary>ResetGame, then the values that a game started from the menu has.</summary>
+        public static void ToNewGame()
+        {
+            ToLogo();
+            On(() =>
+            {
+                Set("LogoStatus", 16);
+                Set("ContinuesLeft", 2);
+                Set("LivesLeft", 3);
+                Player.Alive = true;
+            });
+        }
+
         /// <summary>From anywhere, to the title's top menu (NewMenuState 5, eyeball on 196).</summary>
         public static void ToMenu()
         {

@@ -7,18 +7,12 @@ namespace Callanix.Tests
 {
     public class Level2Tests
     {
-
-
         /// <summary>ResetGame, a game started from the menu, then what DrawLevel1End sets as the brain's Area Complete ends.</summary>
         static void StartLevel2()
         {
-            ToLogo();
+            ToNewGame();
             On(() =>
             {
-                Set("LogoStatus", 16);
-                Set("ContinuesLeft", 2);
-                Set("LivesLeft", 3);
-                Player.Alive = true;
                 GameHost.Game.GameStatus = 4;
                 Set("BeginLevel2Event", 1);
                 Set("ScreenFadeAlpha", 0);

@@ -8,8 +8,6 @@ namespace Callanix.Tests
 {
     public class Level3Tests
     {
-
-
         /// <summary>
         /// ResetGame, a game started from the menu, level 1 scrolled to its end (its ground J stops
         /// at x 0), the rider's height and locked control that the end of level 2 leaves, then what
@@ -17,13 +15,9 @@ namespace Callanix.Tests
         /// </summary>
         static void StartLevel3()
         {
-            ToLogo();
+            ToNewGame();
             On(() =>
             {
-                Set("LogoStatus", 16);
-                Set("ContinuesLeft", 2);
-                Set("LivesLeft", 3);
-                Player.Alive = true;
                 Get<Level>("Level1").GroundJPos.X = 0;
                 Player.StartingY = 454;
                 GameHost.Game.LockControl(false);
