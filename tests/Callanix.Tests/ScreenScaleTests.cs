@@ -100,7 +100,6 @@ namespace Callanix.Tests
             });
         }
 
-
         /// <summary>
         /// On the game thread: puts A down when the shake has the picture off now and after the
         /// next draw (HandleCameraShake moves CameraX 2 pixels a draw, turning every 50 ms), so
