@@ -12,12 +12,15 @@ namespace Microsoft.Xna.Framework.Graphics
 
     public static class ResolveBackBufferExtensions
     {
+        static Color[] data = new Color[0];
+
         /// <summary>
         /// Copies the back buffer into the texture, made opaque as XNA's back buffer resolve was.
         /// </summary>
         public static void ResolveBackBuffer(this GraphicsDevice device, ResolveTexture2D destination)
         {
-            Color[] data = new Color[destination.Width * destination.Height];
+            if (data.Length != destination.Width * destination.Height)
+                data = new Color[destination.Width * destination.Height];
             device.GetBackBufferData(data);
             for (int i = 0; i < data.Length; i++)
                 data[i].A = 255;
