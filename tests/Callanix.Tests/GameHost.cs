@@ -30,12 +30,14 @@ namespace Callanix.Tests
         [DllImport(Sdl)] static extern IntPtr SDL_JoystickOpen(int deviceIndex);
         [DllImport(Sdl)] static extern int SDL_JoystickSetVirtualButton(IntPtr joystick, int button, byte value);
         [DllImport(Sdl)] static extern int SDL_JoystickSetVirtualAxis(IntPtr joystick, int axis, short value);
+        [DllImport(Sdl)] static extern void SDL_JoystickUpdate();
 
         static Game1 game;
         static IntPtr pad;
         static Exception crash;
         public static volatile bool Stopped;
         static readonly ConcurrentQueue<Action> work = new ConcurrentQueue<Action>();
+        static Func<bool> repeat;
         public static long Frame;
 
         /// <summary>The running game, started on first use; its content is loaded by then.</summary>
@@ -82,6 +84,8 @@ namespace Callanix.Tests
                 ready.Set();
                 while (work.TryDequeue(out Action a))
                     a();
+                if (repeat != null && repeat())
+                    repeat = null;
             }
         }
 
@@ -106,6 +110,19 @@ namespace Callanix.Tests
         }
 
         public static void On(Action a) => On(() => { a(); return 0; });
+
+        /// <summary>
+        /// Runs step on the game thread now and then at the end of every update until it returns
+        /// true, so that what it does follows the very update that made it so; false if that
+        /// takes more than maxFrames.
+        /// </summary>
+        public static bool EveryUpdate(Func<bool> step, int maxFrames)
+        {
+            On(() => { if (!step()) repeat = step; });
+            bool done = WaitFor(() => repeat == null, maxFrames);
+            On(() => repeat = null);
+            return done;
+        }
 
         /// <summary>Waits for n more updates of the game.</summary>
         public static void Frames(int n)
@@ -173,8 +190,25 @@ namespace Callanix.Tests
 
         public static void Hold(int button, bool down) => On(() => SetButton(button, down));
 
-        /// <summary>Sets a button at once; only for code that already runs on the game thread.</summary>
-        public static bool SetButton(int button, bool down) => SDL_JoystickSetVirtualButton(pad, button, (byte)(down ? 1 : 0)) == 0;
+        /// <summary>
+        /// Sets a button, seen from the next update on; only for code that already runs on the
+        /// game thread. SDL takes a virtual pad's change in only when it updates its joysticks,
+        /// which the game loop does once a tick, and a tick can run several updates.
+        /// </summary>
+        public static bool SetButton(int button, bool down)
+        {
+            bool set = SDL_JoystickSetVirtualButton(pad, button, (byte)(down ? 1 : 0)) == 0;
+            SDL_JoystickUpdate();
+            return set;
+        }
+
+        /// <summary>Sets an axis as SetButton sets a button.</summary>
+        public static bool SetAxis(int axis, short value)
+        {
+            bool set = SDL_JoystickSetVirtualAxis(pad, axis, value) == 0;
+            SDL_JoystickUpdate();
+            return set;
+        }
 
         /// <summary>Presses a button for a few updates, then lets it go for a few.</summary>
         public static void Press(int button, int frames = 4)
@@ -201,7 +235,7 @@ namespace Callanix.Tests
         /// Axis values as SDL takes them: sticks -32768..32767, +Y down; triggers rest at -32768
         /// (0 reads as half pulled).
         /// </summary>
-        public static void Axis(int axis, short value) => On(() => SDL_JoystickSetVirtualAxis(pad, axis, value));
+        public static void Axis(int axis, short value) => On(() => SetAxis(axis, value));
 
         /// <summary>Lets go of every button, centres the sticks and rests the triggers.</summary>
         public static void Release() => On(() =>
@@ -209,7 +243,7 @@ namespace Callanix.Tests
             for (int button = A; button <= Right; button++)
                 SetButton(button, false);
             for (int axis = LeftX; axis <= RightTrigger; axis++)
-                SDL_JoystickSetVirtualAxis(pad, axis, axis < LeftTrigger ? (short)0 : short.MinValue);
+                SetAxis(axis, axis < LeftTrigger ? (short)0 : short.MinValue);
         });
 
         /// <summary>
@@ -234,6 +268,7 @@ namespace Callanix.Tests
                 Set("ContinuesLeft", 2);
                 Set("LivesLeft", 3);
                 Player.Alive = true;
+                Player.isRetro = false;
             });
         }
 

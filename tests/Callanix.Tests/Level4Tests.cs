@@ -11,7 +11,7 @@ namespace Callanix.Tests
         public void AfterLevel3sHandOverWalkingScrollsLevel4AndTheFinalBossFoughtOnFootThenFromTheTruckStartsTheEnding()
         {
             ToLogo();
-            On(() => Game.RunDeveloperTestMode());
+            On(() => { Game.RunDeveloperTestMode(); Player.isRetro = false; });
             // As a full run arrives: level 1 scrolled to its last tile (X 1 or less), and what DrawLevel3End sets.
             On(() => { Get<Level>("Level1").GroundJPos.X = 1; Set("Level4BeginEvent", 1); });
             try

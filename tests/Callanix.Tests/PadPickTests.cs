@@ -23,9 +23,9 @@ namespace Callanix.Tests
             Frames(5);
             Assert.Equal(0.5f, On(() => Get<float>("ScreenScale")), 3);
 
-            Axis(LeftX, 32767);
-            WaitFor(() => Get<float>("ScreenScale") > 0.55f, 30);
-            Axis(LeftX, 0);
+            // One nudge: the stick is held right until the update that steps the scale, and let go
+            // at its end, so one step is taken however the updates are scheduled.
+            Assert.True(EveryUpdate(() => Get<float>("ScreenScale") < 0.55f ? !SetAxis(LeftX, 32767) : SetAxis(LeftX, 0), 30), "the stick did not step the scale");
             Frames(10);
             Assert.Equal(0.6f, On(() => Get<float>("ScreenScale")), 3);
 

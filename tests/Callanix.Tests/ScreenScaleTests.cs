@@ -44,7 +44,7 @@ namespace Callanix.Tests
             });
             try
             {
-                On(() => Set("BlackTexture", white));
+                On(() => { Set("BlackTexture", white); Set("ScreenScale", 1f); });
                 check();
             }
             finally
