@@ -27,8 +27,9 @@ namespace Callanix.Tests
         });
 
         /// <summary>
-        /// Runs check with the logo's backdrop (BlackTexture, drawn at (0, 0) scaled by 2) made a
-        /// solid white 640x360 picture, so the logo screen is white from edge to edge.
+        /// Runs check at ScreenScale 1 with the logo's backdrop (BlackTexture, drawn at (0, 0)
+        /// scaled by 2) made a solid white 640x360 picture, so the logo screen is white from edge
+        /// to edge; the earlier ScreenScale is given back after.
         /// </summary>
         static void WithWhiteLogoBackdrop(Action check)
         {
