@@ -416,7 +416,7 @@ namespace Callanix
                                 missile.Health--;
                                 missile.ColorTint = Color.Red;
                                 bullet.Alive = false;
-                                return;
+                                break;
                             }
                         }
 
@@ -435,7 +435,7 @@ namespace Callanix
                                 missile.Health--;
                                 missile.ColorTint = Color.Red;
                                 mgbullet.Alive = false;
-                                return;
+                                break;
                             }
                         }
 
@@ -465,7 +465,7 @@ namespace Callanix
                                 missile.Health--;
                                 missile.ColorTint = Color.Red;
                                 sbullet.Alive = false;
-                                return;
+                                break;
                             }
                         }
 
@@ -489,7 +489,7 @@ namespace Callanix
                                         missile.Health--;
                                         particle.HasHit = true;
                                         missile.ColorTint = Color.Red;
-                                        return;
+                                        break;
                                     }
                                 }
 

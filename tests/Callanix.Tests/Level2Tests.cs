@@ -1,4 +1,6 @@
+using System.Linq;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Media;
 using Xunit;
 using static Callanix.Tests.GameHost;
@@ -54,6 +56,44 @@ namespace Callanix.Tests
             Assert.True(WaitFor(() => GameHost.Game.GameStatus == 5, 1800), "the end of level 2 did not start level 3");
             Assert.Equal(1, On(() => Get<int>("Level3Intro")));
             Assert.Equal(new Vector2(260, -300), On(() => Player.Position));
+        }
+
+        [Fact]
+        public void AShotThatBurstsAMissileLeavesTheOtherEnemyShotsFlying()
+        {
+            StartLevel2();
+            Assert.True(WaitFor(() => Get<int>("BeginLevel2Event") == 2, 900), "the level 2 intro did not hand over control");
+            GameObject missile = null, shot = null;
+            Vector2 shotAt = default;
+            long hitFrame = 0;
+            bool missileAlive = true, shotMoved = false;
+            // A bullet lies on a fresh missile while a soldier's shot flies; what the update that
+            // spends the bullet leaves is checked.
+            Assert.True(EveryUpdate(() =>
+            {
+                if (missile == null)
+                {
+                    GameHost.Game.GenerateMissile(new Vector2(900, 300));
+                    GameHost.Game.GenerateSoldierPew(new Vector2(900, 500), SpriteEffects.None, 0);
+                    missile = Get<GameObject[]>("Missiles").First(m => m.Alive);
+                    shot = Get<GameObject[]>("SoldierPews").First(p => p.Alive);
+                    missile.CollisionRect = new Rectangle(879, 290, 42, 20);
+                    GameObject bullet = Get<GameObject[]>("Bullets").First(b => !b.Alive);
+                    bullet.Alive = true;
+                    bullet.Velocity = Vector2.Zero;
+                    bullet.Position = new Vector2(895, 297);
+                    shotAt = shot.Position;
+                    hitFrame = Frame;
+                    return false;
+                }
+                if (Frame == hitFrame)
+                    return false;
+                missileAlive = missile.Alive;
+                shotMoved = shot.Position != shotAt;
+                return true;
+            }, 30));
+            Assert.False(missileAlive, "the missile did not burst");
+            Assert.True(shotMoved, "the soldier's shot stood still");
         }
     }
 }
