@@ -68,11 +68,10 @@ namespace Callanix
                 Level1EnemyCounter = 0;
                 Level1EnemyTimer = 0;
                 Level1EventTracker = 0;
-                Level4BeginEvent = 2;
                 ScrollLock = false;
             }
 
-            if ((Callanix.Position.X > Level4.GroundAPos.X + 700) && (Level1EventTracker == 0))
+            if ((Callanix.Position.X > Level4.GroundAPos.X + 700) && (Level1EventTracker == 0) && (Level4BeginEvent != 1))
             {
                 GenerateMonster(800, SpriteEffects.None);
                 SendAPowerUp(gameTime);

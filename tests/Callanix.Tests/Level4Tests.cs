@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 using static Callanix.Tests.GameHost;
 
@@ -57,6 +58,28 @@ namespace Callanix.Tests
                 Axis(LeftX, 0);
                 Axis(RightY, 0);
             }
+        }
+
+        [Fact]
+        public void TheStartCardSlidesOffAndTheFirstMonsterComesOnceWhereverTheHeroStands()
+        {
+            ToLogo();
+            On(() => { Game.RunDeveloperTestMode(); Player.isRetro = false; });
+            // As DrawLevel3End leaves it: the start card on screen, level 3's event count, and
+            // the hero on the right, past the first monster's mark.
+            On(() =>
+            {
+                Get<Level>("Level1").GroundJPos.X = 1;
+                foreach (GameObject m in Get<GameObject[]>("Monsters"))
+                    m.Alive = false;
+                Set("AreaTextXPosition", 0);
+                Set("Level1EventTracker", 12);
+                Player.Position.X = 900;
+                Set("Level4BeginEvent", 1);
+            });
+            Assert.True(WaitFor(() => Get<int>("AreaTextXPosition") < -640, 300), "the start card did not slide");
+            Assert.True(WaitFor(() => Get<int>("Level4BeginEvent") == 2 && Get<GameObject[]>("Monsters").Any(m => m.Alive), 300), "no monster came");
+            Assert.Equal(1, On(() => Get<GameObject[]>("Monsters").Count(m => m.Alive)));
         }
     }
 }
