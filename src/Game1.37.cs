@@ -37,7 +37,7 @@ namespace Callanix
                 LogoIntentColor = new Color(255, 255, 255, 0);
                 LogoRedcloudColor = new Color(255, 255, 255, 255);
                 LogoAGameColor = new Color(255, 255, 255, 0);
-                LogoAGameScale = 0;
+                LogoAGameScale = 1;
                 LogoIntentScale = 1;
                 LogoVileScale = 1;
 
