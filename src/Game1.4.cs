@@ -579,6 +579,8 @@ namespace Callanix
 					MidCloseScroll = 0;
 					MidFarScroll = 0;
 
+					OnPlatform = false;
+
 					if (Callanix.Position.Y != Callanix.StartingY)
 						Jumping = true;
 				}
