@@ -270,7 +270,7 @@ namespace Callanix
                                     Callanix.CurrentFrame = 0;
 
                                     GunOffset = new Vector2(46, 6);
-                                    ProjectileVelocity.Y = -10;
+                                    ProjectileVelocity = new Vector2(0, -10);
 
                                     if (gamePadState.ThumbSticks.Left.X < -0.4)
                                     {
@@ -392,7 +392,7 @@ namespace Callanix
                                 Callanix.CurrentFrame = 0;
 
                                 GunOffset = new Vector2(46, 6);
-                                ProjectileVelocity.Y = -10;
+                                ProjectileVelocity = new Vector2(0, -10);
 
                                 if (gamePadState.ThumbSticks.Left.X < -0.4)
                                 {
@@ -511,7 +511,7 @@ namespace Callanix
                                 Callanix.CurrentFrame = 0;
 
                                 GunOffset = new Vector2(46, 6);
-                                ProjectileVelocity.Y = -10;
+                                ProjectileVelocity = new Vector2(0, -10);
 
                                 if (gamePadState.ThumbSticks.Left.X < -0.4)
                                 {
@@ -630,7 +630,7 @@ namespace Callanix
                                 Callanix.CurrentFrame = 0;
 
                                 GunOffset = new Vector2(46, 6);
-                                ProjectileVelocity.Y = -10;
+                                ProjectileVelocity = new Vector2(0, -10);
 
                                 if (gamePadState.ThumbSticks.Left.X < -0.4)
                                 {

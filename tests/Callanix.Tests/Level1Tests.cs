@@ -137,9 +137,28 @@ namespace Callanix.Tests
                 Assert.Equal(1, On(() => Player.SecondWeapon));
                 Press(X);
                 Assert.True(Live("Bullets") > 0);
+
+                // Back to the machine gun, in the air after a shot to the right: X with the stick
+                // up fires straight up.
+                Press(B);
+                On(() =>
+                {
+                    Set("ProjectileVelocity", new Vector2(10, 0));
+                    Player.Position.Y = 200;
+                    Set("Jumping", true);
+                    foreach (GameObject b in Pool("MGBullets"))
+                        b.Alive = false;
+                });
+                Axis(LeftY, short.MinValue);
+                Frames(2);
+                Hold(X, true);
+                Assert.True(WaitFor(() => Count("MGBullets") > 0, 30), "no shot in the air");
+                Assert.Equal(new Vector2(0, -10), On(() => Pool("MGBullets").First(b => b.Alive).Velocity));
             }
             finally
             {
+                Hold(X, false);
+                Axis(LeftY, 0);
                 On(() => Player.isRetro = false);
             }
         }
