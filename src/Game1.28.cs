@@ -25,7 +25,7 @@ namespace Callanix
                 if (Truck.Position.X < 0) Truck.Position.X = 0;
                 // The truck is clamped to a 1280-pixel-wide span measured from its left edge. With
                 // SpriteWidth 300, Position.X stays within 0 to 980.
-                if (Truck.Position.X > 1280 - Truck.SpriteWidth) Truck.Position.X =(float) 1280 - Truck.SpriteWidth;
+                if (Truck.Position.X > 1280 - Truck.SpriteWidth) Truck.Position.X = 1280 - Truck.SpriteWidth;
                 // Callanix rides 132 pixels from the truck's left edge. This runs after the clamp so
                 // he stays on the truck at either bound.
                 Callanix.Position.X = Truck.Position.X + 132;

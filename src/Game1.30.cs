@@ -20,7 +20,7 @@ namespace Callanix
                         BatBody.SpriteSheet = this.BatBodyTexture;
                         BatBody.TotalFrames = 5;
                         BatBody.AnimationSpeed = 80;
-                        if ((double)BatBody.AttackTimer1 <= 0.0)
+                        if (BatBody.AttackTimer1 <= 0.0)
                         {
                             BatBody.EnemyState = 2;
                             // State 3 counts down this 1000 ms before the bat goes back to
@@ -49,7 +49,7 @@ namespace Callanix
                     if (BatBody.EnemyState == 3)
                     {
                         BatBody.AttackTimer1 -= (float)gameTime.ElapsedGameTime.TotalMilliseconds;
-                        if ((double)BatBody.AttackTimer1 <= 0.0)
+                        if (BatBody.AttackTimer1 <= 0.0)
                         {
                             // The next spit comes 6000 to 8000 ms after the bat returns to
                             // patrolling, so attacks are spread out and bats don't fire in step.
@@ -211,7 +211,7 @@ namespace Callanix
                         BatBody.Velocity.Y += 0.75f;
                         // The bat is removed only once it leaves the left edge. A bat falling
                         // straight down stays alive off the bottom of the screen.
-                        if ((double)BatBody.Position.X < -50.0)
+                        if (BatBody.Position.X < -50.0)
                             BatBody.Alive = false;
                     }
 
@@ -219,19 +219,19 @@ namespace Callanix
                     {
                         // This keeps the patrol inside the box x 25–1255, y 25–350. The sign test
                         // flips each axis only once, so the bat cannot jitter at an edge.
-                        if ((double)BatBody.Position.Y < 25.0 && (double)BatBody.Velocity.Y < 0.0)
+                        if (BatBody.Position.Y < 25.0 && BatBody.Velocity.Y < 0.0)
                             BatBody.Velocity.Y = -BatBody.Velocity.Y;
-                        if ((double)BatBody.Position.Y > 350.0 && (double)BatBody.Velocity.Y > 0.0)
+                        if (BatBody.Position.Y > 350.0 && BatBody.Velocity.Y > 0.0)
                             BatBody.Velocity.Y = -BatBody.Velocity.Y;
-                        if ((double)BatBody.Position.X < 25.0 && (double)BatBody.Velocity.X < 0.0)
+                        if (BatBody.Position.X < 25.0 && BatBody.Velocity.X < 0.0)
                             BatBody.Velocity.X = -BatBody.Velocity.X;
-                        if ((double)BatBody.Position.X > 1255.0 && (double)BatBody.Velocity.X > 0.0)
+                        if (BatBody.Position.X > 1255.0 && BatBody.Velocity.X > 0.0)
                             BatBody.Velocity.X = -BatBody.Velocity.X;
                         // The 50 px dead zone around the player's x stops the sprite from flipping
                         // back and forth while it is directly overhead.
-                        if ((double)BatBody.Position.X > (double)this.Callanix.Position.X + 50.0)
+                        if (BatBody.Position.X > this.Callanix.Position.X + 50.0)
                             BatBody.Flipper = SpriteEffects.FlipHorizontally;
-                        if ((double)BatBody.Position.X < (double)this.Callanix.Position.X - 50.0)
+                        if (BatBody.Position.X < this.Callanix.Position.X - 50.0)
                             BatBody.Flipper = SpriteEffects.None;
                     }
 
@@ -265,12 +265,12 @@ namespace Callanix
                 {
                     if (this.Butch.EnemyState == 1)
                     {
-                        if ((double)this.Butch.Position.X < 400.0)
+                        if (this.Butch.Position.X < 400.0)
                         {
                             this.Butch.Velocity = new Vector2(1f, 0.0f);
                             // Past x 100 on the drive-in, the taunt is triggered once. Checking
                             // for state 3 stops it from being re-armed.
-                            if ((double)this.Butch.Position.X > 100.0 && this.BossCarInterior.EnemyState != 3)
+                            if (this.Butch.Position.X > 100.0 && this.BossCarInterior.EnemyState != 3)
                                 this.BossCarInterior.EnemyState = 2;
                         }
                         else
@@ -314,22 +314,22 @@ namespace Callanix
                     if (this.Butch.EnemyState == 2)
                     {
                         this.Butch.AttackTimer1 -= (float)gameTime.ElapsedGameTime.TotalMilliseconds;
-                        if ((double)this.Butch.AttackTimer1 < 0.0)
+                        if (this.Butch.AttackTimer1 < 0.0)
                         {
                             // Every 3000 ms the boss picks a new forward speed of 1–10. The bounds
                             // check below reverses it at x 100 and x 1200.
-                            this.Butch.Velocity.X = (float)this.RandomBetween(1, 10);
+                            this.Butch.Velocity.X = this.RandomBetween(1, 10);
                             this.Butch.AttackTimer1 = 3000f;
                         }
 
-                        if ((double)this.Butch.Position.X > 1200.0 || (double)this.Butch.Position.X < 100.0)
+                        if (this.Butch.Position.X > 1200.0 || this.Butch.Position.X < 100.0)
                             this.Butch.Velocity.X = -this.Butch.Velocity.X;
                         // Missiles stop once body health is 1 or less. This check is greater than
                         // 1, while death below is less than 1.
                         if (this.BossCarBody.Health > 1)
                         {
                             this.BossCarBody.AttackTimer1 -= (float)gameTime.ElapsedGameTime.TotalMilliseconds;
-                            if ((double)this.BossCarBody.AttackTimer1 < 0.0)
+                            if (this.BossCarBody.AttackTimer1 < 0.0)
                             {
                                 this.GenerateMissile(this.BossCarBody.Position + new Vector2(570f, 270f));
                                 this.BossCarBody.AttackTimer1 = 2000f;
@@ -453,7 +453,7 @@ namespace Callanix
                     if (this.BossCarBody.EnemyState < 6)
                     {
                         this.BossCarBubble.AttackTimer1 -= (float)gameTime.ElapsedGameTime.TotalMilliseconds;
-                        if ((double)this.BossCarBubble.AttackTimer1 < 0.0 && this.Butch.EnemyState > 1)
+                        if (this.BossCarBubble.AttackTimer1 < 0.0 && this.Butch.EnemyState > 1)
                         {
                             this.GeneratePew(new Vector2(this.BossCarBody.Position.X + 307f, this.BossCarBody.Position.Y + 175f), 0, 0);
                             ++this.PewCounter;
@@ -588,16 +588,16 @@ namespace Callanix
                     {
                         // On defeat the boss speeds up leftward by 0.1 per frame up to -4.
                         // Explosions land near it every 150 ms until it passes x -500.
-                        if ((double)this.Butch.Velocity.X > -4.0)
+                        if (this.Butch.Velocity.X > -4.0)
                             this.Butch.Velocity.X -= 0.1f;
                         this.BossCarBody.AttackTimer1 -= (float)gameTime.ElapsedGameTime.TotalMilliseconds;
                         this.Butch.AttackTimer1 -= (float)gameTime.ElapsedGameTime.TotalMilliseconds;
-                        if ((double)this.BossCarBody.AttackTimer1 < 0.0)
+                        if (this.BossCarBody.AttackTimer1 < 0.0)
                         {
-                            this.CreateBigExplosion2(new Vector2(this.Butch.Position.X - (float)this.RandomBetween(5, 70), this.Butch.Position.Y + (float)this.RandomBetween(3, 50)));
+                            this.CreateBigExplosion2(new Vector2(this.Butch.Position.X - this.RandomBetween(5, 70), this.Butch.Position.Y + this.RandomBetween(3, 50)));
                             this.BossCarBody.AttackTimer1 = 150f;
                         }
-                        if ((double)this.Butch.Position.X < -500.0)
+                        if (this.Butch.Position.X < -500.0)
                         {
                             this.Butch.Alive = false;
                             this.BossCarBody.Alive = false;
@@ -654,10 +654,10 @@ namespace Callanix
         public void DoLightning(GameTime gameTime)
         {
             this.Callanix.AttackRate1 -= (float)gameTime.ElapsedGameTime.TotalMilliseconds;
-            if ((double)this.Callanix.AttackRate1 < 0.0)
+            if (this.Callanix.AttackRate1 < 0.0)
             {
                 this.LightningSE.Play();
-                this.LightningAlpha = (byte)byte.MaxValue;
+                this.LightningAlpha = byte.MaxValue;
                 if (this.LightningDouble)
                 {
                     this.Callanix.AttackRate1 = this.RandomBetween(7500, 10000);
@@ -675,7 +675,7 @@ namespace Callanix
             }
             // This draws inside the current sprite batch, so it must be called between Begin and
             // End.
-            this.spriteBatch.Draw(this.LightningTexture, Vector2.Zero, new Color((byte)byte.MaxValue, (byte)byte.MaxValue, (byte)byte.MaxValue, this.LightningAlpha));
+            this.spriteBatch.Draw(this.LightningTexture, Vector2.Zero, new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, this.LightningAlpha));
             // Alpha fades 15 per frame and stops at 20 or below, so it never wraps past 0. From
             // 255 that is 16 steps, ending at 15.
             if ((int)this.LightningAlpha <= 20)
@@ -688,22 +688,22 @@ namespace Callanix
             if (this.GameStatus != 5)
                 return;
             // The player is held inside x 41–1239 on the 1280-wide screen.
-            if ((double)this.Callanix.Position.X <= 40.0)
+            if (this.Callanix.Position.X <= 40.0)
                 this.Callanix.Position.X = 41f;
-            if ((double)this.Callanix.Position.X >= 1240.0)
+            if (this.Callanix.Position.X >= 1240.0)
                 this.Callanix.Position.X = 1239f;
             // Scrolling starts once the player passes the screen middle and runs until ground
             // segment J reaches x 1. The player is pushed back by the scroll
             // step, so they appear to stay put while the world moves.
-            if (!this.ScrollLock && (double)this.Callanix.Position.X >= 641.0 && (double)this.Level3.GroundJPos.X > 1.0)
+            if (!this.ScrollLock && this.Callanix.Position.X >= 641.0 && this.Level3.GroundJPos.X > 1.0)
             {
                 this.MainScroll = -2.5f;
-                if ((double)this.Callanix.Position.X > 640.0)
+                if (this.Callanix.Position.X > 640.0)
                     this.Callanix.Position.X += this.MainScroll;
             }
             // MainScroll is never reset here, so once scrolling starts the layer speeds stay set.
             // Layers with less negative speeds move slower, which gives the parallax.
-            if ((double)this.MainScroll != 0.0)
+            if (this.MainScroll != 0.0)
             {
                 this.ForeScroll = this.MainScroll + -0.7f;
                 this.DistantScroll = -1f;

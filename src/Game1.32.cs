@@ -290,9 +290,9 @@ namespace Callanix
           {
             // The 20 px dead zone keeps the sprite from flipping back and forth while the soldier
             // stands level with the player.
-            if ((double) Soldier2.Position.X > (double) this.Callanix.Position.X + 20.0)
+            if (Soldier2.Position.X > this.Callanix.Position.X + 20.0)
               Soldier2.Flipper = SpriteEffects.None;
-            if ((double) Soldier2.Position.X < (double) this.Callanix.Position.X - 20.0)
+            if (Soldier2.Position.X < this.Callanix.Position.X - 20.0)
               Soldier2.Flipper = SpriteEffects.FlipHorizontally;
             if (Soldier2.Health < 1)
             {
@@ -311,15 +311,15 @@ namespace Callanix
             // More than 600 px away the soldier keeps walking. Inside 600 px it stops and takes
             // cover, but only if it is on screen (X between 0 and 1280); otherwise it keeps
             // walking in.
-            if ((double) Soldier2.Position.X > (double) this.Callanix.Position.X + 600.0)
+            if (Soldier2.Position.X > this.Callanix.Position.X + 600.0)
             {
               Soldier2.TotalFrames = 6;
               Soldier2.AnimationSpeed = 80;
               Soldier2.Velocity.X = -2f;
             }
-            else if ((double) Soldier2.Position.X > (double) this.Callanix.Position.X + 20.0)
+            else if (Soldier2.Position.X > this.Callanix.Position.X + 20.0)
             {
-              if ((double) Soldier2.Position.X < 1280.0)
+              if (Soldier2.Position.X < 1280.0)
               {
                 Soldier2.Velocity = Vector2.Zero;
                 Soldier2.SpriteSheet = this.Soldier2Texture;
@@ -334,15 +334,15 @@ namespace Callanix
               Soldier2.Velocity.X = -2f;
               break;
             }
-            if ((double) Soldier2.Position.X < (double) this.Callanix.Position.X - 600.0)
+            if (Soldier2.Position.X < this.Callanix.Position.X - 600.0)
             {
               Soldier2.TotalFrames = 6;
               Soldier2.AnimationSpeed = 80;
               Soldier2.Velocity.X = 2f;
             }
-            else if ((double) Soldier2.Position.X < (double) this.Callanix.Position.X - 20.0)
+            else if (Soldier2.Position.X < this.Callanix.Position.X - 20.0)
             {
-              if ((double) Soldier2.Position.X > 0.0)
+              if (Soldier2.Position.X > 0.0)
               {
                 Soldier2.Velocity = Vector2.Zero;
                 Soldier2.SpriteSheet = this.Soldier2Texture;
@@ -372,7 +372,7 @@ namespace Callanix
             }
             // Each burst has three shots. Ammo counts 0, 1, 2 with 40 ms between shots, then
             // resets to 0 with a 2200 ms pause. Ammo 0 also selects the idle sprite.
-            if ((double) Soldier2.AttackTimer1 < 0.0 && Soldier2.Ammo < 3)
+            if (Soldier2.AttackTimer1 < 0.0 && Soldier2.Ammo < 3)
             {
               this.GenerateSoldierPew(Soldier2.Position, Soldier2.Flipper, 0);
               if (Soldier2.Ammo < 2)
@@ -390,23 +390,20 @@ namespace Callanix
           {
             if (Soldier2.Flipper == SpriteEffects.None)
             {
-              if ((double) Soldier2.Position.X > (double) this.Callanix.Position.X - 20.0)
+              if (Soldier2.Position.X > this.Callanix.Position.X - 20.0)
               {
                 // The run speed builds up by 0.15 each frame until it reaches 2 px/frame in the
                 // facing direction.
-                if ((double) Soldier2.Velocity.X > -2.0)
+                if (Soldier2.Velocity.X > -2.0)
                 {
-                  Vector2 vector2 = Soldier2.Velocity;
-                  double x = (double) vector2.X;
-                  vector2.X = (float) (x - 0.150000005960464);
-                  Soldier2.Velocity = vector2;
+                  Soldier2.Velocity.X -= 0.15f;
                 }
                 Soldier2.SpriteSheet = this.SoldierRunTexture;
                 Soldier2.TotalFrames = 6;
                 Soldier2.AttackTimer1 -= (float) gameTime.ElapsedGameTime.TotalMilliseconds;
                 // A soldier only stops to shoot while it is inside the screen band from 40 to 1200
                 // px.
-                if ((double) Soldier2.Position.X < 1200.0 && (double) Soldier2.Position.X > 40.0 && ((double) Soldier2.AttackTimer1 < 0.0))
+                if (Soldier2.Position.X < 1200.0 && Soldier2.Position.X > 40.0 && (Soldier2.AttackTimer1 < 0.0))
                 {
                   Soldier2.Velocity = Vector2.Zero;
                   Soldier2.EnemyState = 6;
@@ -420,19 +417,16 @@ namespace Callanix
               else
                 Soldier2.Flipper = SpriteEffects.FlipHorizontally;
             }
-            if (Soldier2.Flipper == SpriteEffects.FlipHorizontally && (double) Soldier2.Position.X < (double) this.Callanix.Position.X + 20.0)
+            if (Soldier2.Flipper == SpriteEffects.FlipHorizontally && Soldier2.Position.X < this.Callanix.Position.X + 20.0)
             {
-              if ((double) Soldier2.Velocity.X < 2.0)
+              if (Soldier2.Velocity.X < 2.0)
               {
-                Vector2 vector2 = Soldier2.Velocity;
-                double x = (double) vector2.X;
-                vector2.X = (float) (x + 0.150000005960464);
-                Soldier2.Velocity = vector2;
+                Soldier2.Velocity.X += 0.15f;
               }
               Soldier2.SpriteSheet = this.SoldierRunTexture;
               Soldier2.TotalFrames = 6;
               Soldier2.AttackTimer1 -= (float) gameTime.ElapsedGameTime.TotalMilliseconds;
-              if ((double) Soldier2.Position.X < 1200.0 && (double) Soldier2.Position.X > 40.0 && ((double) Soldier2.AttackTimer1 < 0.0))
+              if (Soldier2.Position.X < 1200.0 && Soldier2.Position.X > 40.0 && (Soldier2.AttackTimer1 < 0.0))
               {
                 Soldier2.Velocity = Vector2.Zero;
                 Soldier2.EnemyState = 6;
@@ -455,7 +449,7 @@ namespace Callanix
               Soldier2.TotalFrames = 1;
               Soldier2.CurrentFrame = 0;
             }
-            if ((double) Soldier2.AttackTimer1 < 0.0)
+            if (Soldier2.AttackTimer1 < 0.0)
             {
               Soldier2.AttackTimer1 = 1000f;
               Soldier2.EnemyState = 5;
@@ -468,7 +462,7 @@ namespace Callanix
             // runs, then the soldier is removed.
             if (Soldier2.CurrentFrame >= Soldier2.TotalFrames - 2)
               Soldier2.CurrentFrame = Soldier2.TotalFrames - 2;
-            if ((double) Soldier2.AttackTimer1 < 0.0)
+            if (Soldier2.AttackTimer1 < 0.0)
             {
               Soldier2.Alive = false;
               break;
@@ -519,15 +513,15 @@ namespace Callanix
     public void DrawLevel3End() {
       if (this.Level3Intro == 1)
       {
-        this.spriteBatch.Draw(this.WhiteTexture, Vector2.Zero, new Rectangle?(), Color.White, 0.0f, Vector2.Zero, new Vector2(2f, 2f), SpriteEffects.None, 0.5f);
+        this.spriteBatch.Draw(this.WhiteTexture, Vector2.Zero, null, Color.White, 0.0f, Vector2.Zero, new Vector2(2f, 2f), SpriteEffects.None, 0.5f);
         this.spriteBatch.Draw(this.CurrentTip, Vector2.Zero, Color.White);
         this.spriteBatch.Draw(this.BeginAreaTexture, Vector2.Zero, Color.White);
       }
       if (this.Level3Intro == 2)
       {
-        this.spriteBatch.Draw(this.WhiteTexture, new Vector2(0.0f, (float) this.AreaTextYPosition), new Rectangle?(), Color.White, 0.0f, Vector2.Zero, new Vector2(2f, 2f), SpriteEffects.None, 0.5f);
-        this.spriteBatch.Draw(this.CurrentTip, new Vector2(0.0f, (float) this.AreaTextYPosition), Color.White);
-        this.spriteBatch.Draw(this.BeginAreaTexture, new Vector2(0.0f, (float) this.AreaTextYPosition), Color.White);
+        this.spriteBatch.Draw(this.WhiteTexture, new Vector2(0.0f, this.AreaTextYPosition), null, Color.White, 0.0f, Vector2.Zero, new Vector2(2f, 2f), SpriteEffects.None, 0.5f);
+        this.spriteBatch.Draw(this.CurrentTip, new Vector2(0.0f, this.AreaTextYPosition), Color.White);
+        this.spriteBatch.Draw(this.BeginAreaTexture, new Vector2(0.0f, this.AreaTextYPosition), Color.White);
         // The start card scrolls up 9 px per frame until it clears -720, one full 720 px screen
         // height.
         this.AreaTextYPosition -= 9;
@@ -538,7 +532,7 @@ namespace Callanix
       {
         // A positive MainScroll keeps growing here, while anything at or below zero is clamped to
         // 0.
-        if ((double) this.MainScroll > 0.0)
+        if (this.MainScroll > 0.0)
           this.MainScroll += 0.3f;
         else
           this.MainScroll = 0.0f;
@@ -552,7 +546,7 @@ namespace Callanix
         // When the player drops below Y 640, he is pinned at 641 and switches to the hanging
         // animation. State 4, which must be advanced to 5 elsewhere, waits for the 3000 ms timer
         // set here.
-        if ((double) this.Callanix.Position.Y > 640.0)
+        if (this.Callanix.Position.Y > 640.0)
         {
           this.Callanix.Rotation = 0.0f;
           this.Callanix.Position.Y = 641f;
@@ -578,9 +572,9 @@ namespace Callanix
       }
       if (this.Level3EndEvent == 1)
       {
-        this.spriteBatch.Draw(this.WhiteTexture, new Vector2((float) this.AreaTextXPosition, 0.0f), new Rectangle?(), Color.White, 0.0f, Vector2.Zero, new Vector2(2f, 2f), SpriteEffects.None, 0.5f);
-        this.spriteBatch.Draw(this.CurrentTip, new Vector2((float) this.AreaTextXPosition, 0.0f), Color.White);
-        this.spriteBatch.Draw(this.AreaCompleteTexture, new Vector2((float) this.AreaTextXPosition, 0.0f), Color.White);
+        this.spriteBatch.Draw(this.WhiteTexture, new Vector2(this.AreaTextXPosition, 0.0f), null, Color.White, 0.0f, Vector2.Zero, new Vector2(2f, 2f), SpriteEffects.None, 0.5f);
+        this.spriteBatch.Draw(this.CurrentTip, new Vector2(this.AreaTextXPosition, 0.0f), Color.White);
+        this.spriteBatch.Draw(this.AreaCompleteTexture, new Vector2(this.AreaTextXPosition, 0.0f), Color.White);
         // Area complete: the card slides in from X -1280 at 9 px per frame and is snapped to 0 on
         // arrival. That takes about 143 frames.
         if (this.AreaTextXPosition < 0)
@@ -590,7 +584,7 @@ namespace Callanix
         else
         {
           this.AreaTextXPosition = 0;
-          this.spriteBatch.Draw(this.WhiteTexture, Vector2.Zero, new Rectangle?(), Color.White, 0.0f, Vector2.Zero, new Vector2(2f, 2f), SpriteEffects.None, 0.5f);
+          this.spriteBatch.Draw(this.WhiteTexture, Vector2.Zero, null, Color.White, 0.0f, Vector2.Zero, new Vector2(2f, 2f), SpriteEffects.None, 0.5f);
           this.spriteBatch.Draw(this.CurrentTip, Vector2.Zero, Color.White);
           this.spriteBatch.Draw(this.AreaCompleteTexture, Vector2.Zero, Color.White);
           this.Level3EndEvent = 2;
@@ -598,10 +592,10 @@ namespace Callanix
       }
       if (this.Level3EndEvent == 2)
       {
-        this.spriteBatch.Draw(this.WhiteTexture, Vector2.Zero, new Rectangle?(), Color.White, 0.0f, Vector2.Zero, new Vector2(2f, 2f), SpriteEffects.None, 0.5f);
+        this.spriteBatch.Draw(this.WhiteTexture, Vector2.Zero, null, Color.White, 0.0f, Vector2.Zero, new Vector2(2f, 2f), SpriteEffects.None, 0.5f);
         this.spriteBatch.Draw(this.CurrentTip, Vector2.Zero, Color.White);
         this.spriteBatch.Draw(this.AreaCompleteTexture, Vector2.Zero, Color.White);
-        this.spriteBatch.Draw(this.BeginAreaTexture, new Vector2(0.0f, (float) this.AreaTextYPosition), Color.White);
+        this.spriteBatch.Draw(this.BeginAreaTexture, new Vector2(0.0f, this.AreaTextYPosition), Color.White);
         // Next the start card rises from Y 1440 to 0 over the complete card, at 9 px per frame,
         // about 160 frames.
         if (this.AreaTextYPosition > 0)
@@ -611,7 +605,7 @@ namespace Callanix
         else
         {
           this.AreaTextYPosition = 0;
-          this.spriteBatch.Draw(this.WhiteTexture, Vector2.Zero, new Rectangle?(), Color.White, 0.0f, Vector2.Zero, new Vector2(2f, 2f), SpriteEffects.None, 0.5f);
+          this.spriteBatch.Draw(this.WhiteTexture, Vector2.Zero, null, Color.White, 0.0f, Vector2.Zero, new Vector2(2f, 2f), SpriteEffects.None, 0.5f);
           this.spriteBatch.Draw(this.CurrentTip, Vector2.Zero, Color.White);
           this.spriteBatch.Draw(this.AreaCompleteTexture, Vector2.Zero, Color.White);
           this.spriteBatch.Draw(this.BeginAreaTexture, Vector2.Zero, Color.White);
@@ -625,9 +619,9 @@ namespace Callanix
         if (this.AreaTextYPosition < 730)
         {
           this.AreaTextYPosition += 9;
-          this.spriteBatch.Draw(this.WhiteTexture, Vector2.Zero, new Rectangle?(), Color.White, 0.0f, Vector2.Zero, new Vector2(2f, 2f), SpriteEffects.None, 0.5f);
+          this.spriteBatch.Draw(this.WhiteTexture, Vector2.Zero, null, Color.White, 0.0f, Vector2.Zero, new Vector2(2f, 2f), SpriteEffects.None, 0.5f);
           this.spriteBatch.Draw(this.CurrentTip, Vector2.Zero, Color.White);
-          this.spriteBatch.Draw(this.AreaCompleteTexture, new Vector2(0.0f, (float) this.AreaTextYPosition), Color.White);
+          this.spriteBatch.Draw(this.AreaCompleteTexture, new Vector2(0.0f, this.AreaTextYPosition), Color.White);
         }
         else
         {

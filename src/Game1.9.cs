@@ -67,7 +67,7 @@ namespace Callanix
 					// at -10, the hero rises 10 px, then -10 + Gravity px, and so on, until the
 					// velocity turns positive and he falls.
 					Callanix.Position.Y += JumpVelocity;
-					JumpVelocity += (float)Callanix.Gravity;
+					JumpVelocity += Callanix.Gravity;
 
 					// Caps the falling speed at 8 px per update. However long the fall lasts, the
 					// hero never drops more than 8 px in one update, so the ground check at the
