@@ -74,7 +74,7 @@ namespace Callanix
                                 if (bullet.CollisionRect.Intersects(BatBody.CollisionRect))
                                 {
                                     bullet.Alive = false;
-                                    this.SprayBlood(bullet.Position, SpriteEffects.None, new Color((byte)150, (byte)150, (byte)150));
+                                    this.SprayBlood(bullet.Position, SpriteEffects.None, new Color(150, 150, 150));
                                     BatBody.Health -= 4;
                                     BatBody.ColorTint = Color.Red;
                                 }
@@ -88,7 +88,7 @@ namespace Callanix
                                 if (mgBullet.CollisionRect.Intersects(BatBody.CollisionRect))
                                 {
                                     mgBullet.Alive = false;
-                                    this.SprayBlood(mgBullet.Position, SpriteEffects.None, new Color((byte)150, (byte)150, (byte)150));
+                                    this.SprayBlood(mgBullet.Position, SpriteEffects.None, new Color(150, 150, 150));
                                     BatBody.Health -= 3;
                                     BatBody.ColorTint = Color.Red;
                                 }
@@ -112,7 +112,7 @@ namespace Callanix
                                 if (sBullet.CollisionRect.Intersects(BatBody.CollisionRect))
                                 {
                                     sBullet.Alive = false;
-                                    this.SprayBlood(sBullet.Position, SpriteEffects.None, new Color((byte)150, (byte)150, (byte)150));
+                                    this.SprayBlood(sBullet.Position, SpriteEffects.None, new Color(150, 150, 150));
                                     BatBody.ColorTint = Color.Red;
                                     BatBody.Health -= 3;
                                 }
@@ -616,7 +616,7 @@ namespace Callanix
                             this.AreaTextXPosition = -1280;
                             this.AreaTextYPosition = 1440;
                             this.Butch.AttackTimer1 = 5000f;
-                            this.WhiteFadeAlpha = (byte)0;
+                            this.WhiteFadeAlpha = 0;
                         }
                     }
 
@@ -680,7 +680,7 @@ namespace Callanix
             // 255 that is 16 steps, ending at 15.
             if ((int)this.LightningAlpha <= 20)
                 return;
-            this.LightningAlpha -= (byte)15;
+            this.LightningAlpha -= 15;
         }
 
         public void ScrollTheLevel3()

@@ -538,7 +538,7 @@ namespace Callanix
           this.MainScroll = 0.0f;
         this.Callanix.ColorTint = Color.White;
         this.Truck.ColorTint = Color.White;
-        this.Truck.Shadow = new Color((byte) 0, (byte) 0, (byte) 0, (byte) 0);
+        this.Truck.Shadow = new Color(0, 0, 0, 0);
         this.Callanix.Position += new Vector2(1.3f, 5f);
         this.Truck.Position += new Vector2(1.2f, 8f);
         this.Callanix.Rotation += 0.01f;
