@@ -277,24 +277,24 @@ namespace Callanix
                         {
                             // The roll is 1–500 in even 100-wide bands, one tip texture per band,
                             // so each of the five tips has a 1 in 5 chance.
-                            int num = this.RandomBetween(1, 500);
-                            if (num < 101)
+                            int roll = this.RandomBetween(1, 500);
+                            if (roll < 101)
                             {
                                 this.CurrentTip = this.Tip1Texture;
                             }
-                            if (num > 100 && num < 201)
+                            if (roll > 100 && roll < 201)
                             {
                                 this.CurrentTip = this.Tip2Texture;
                             }
-                            if (num > 200 && num < 301)
+                            if (roll > 200 && roll < 301)
                             {
                                 this.CurrentTip = this.Tip3Texture;
                             }
-                            if (num > 300 && num < 401)
+                            if (roll > 300 && roll < 401)
                             {
                                 this.CurrentTip = this.Tip4Texture;
                             }
-                            if (num > 400)
+                            if (roll > 400)
                             {
                                 this.CurrentTip = this.Tip5Texture;
                             }

@@ -644,29 +644,29 @@ namespace Callanix
         /// </summary>
         public void SendAPowerUp(GameTime gameTime)
         {
-            int num = RandomBetween(0, 100);
+            int roll = RandomBetween(0, 100);
             DoSecondPowerUp = true;
-            if (num < 21)
+            if (roll < 21)
             {
                 GeneratePowerUp(new Vector2(1250, 150), 1);
             }
             
-            if (num > 20 && num < 41)
+            if (roll > 20 && roll < 41)
             {
                 GeneratePowerUp(new Vector2(1250, 150), 2);
             }
             
-            if (num > 40 && num < 61)
+            if (roll > 40 && roll < 61)
             {
                 GeneratePowerUp(new Vector2(1250, 150), 3);
             }
             
-            if (num > 60 && num < 81)
+            if (roll > 60 && roll < 81)
             {
                 GeneratePowerUp(new Vector2(1250, 150), 7);
             }
             
-            if (num > 80)
+            if (roll > 80)
             {
                 GeneratePowerUp(new Vector2(1250, 150), 8);
             } 
